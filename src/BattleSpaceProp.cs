@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class BattleSpaceProp : PropsBase
+{
+    [SerializeField]
+    public int BattleSpaceId;
+
+    public BattleSpaceProp()
+    {
+        // Runs after the PropsBase constructor, replacing the Prop type it set.
+        mItemType = EItemType.BattleSpace;        
+    }
+
+    protected override void OnGetItem(float sqrtDis)
+    {
+        if (mIsActive == true)
+        {
+            // Base is not called, so this pickup gives no score and is not recycled. The level id
+            // is stored in every mode; only NormalGame saves a reset point one unit up and
+            // switches state.
+            CreateBattleSpaceManager.Instance.pLevelID = BattleSpaceId;
+            IBaseGameState currentGameState = GameStateManager.Instance.pCurrentGS;
+            EGameMode currentGameMode = currentGameState.pGameMode;
+            switch(currentGameMode)
+            {
+                case EGameMode.NormalGame:
+                    CreateSectionManager.Instance.pBattleSpaceResetPoint = transform.position + Vector3.up;
+                    GameStateManager.Instance.SwitchGS(new GSG2B());
+                    break;
+                default:
+                    break;
+            }
+            mIsActive = false;
+        }
+    }
+}

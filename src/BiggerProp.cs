@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// No overrides; everything comes from PropsBase.
+/// </summary>
+public class BiggerProp : PropsBase
+{
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class BloodProp : PropsBase
+{
+    protected override void OnGetItem(float sqrtDis)
+    {
+        if (mIsActive == true)
+        {
+            base.OnGetItem(sqrtDis);
+            // Base has already deactivated the prop; the outer check keeps this to one heal.
+            GameData.Instance.AddHp(1, transform.position);
+        }
+    }
+}

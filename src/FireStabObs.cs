@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// 障碍物-火焰喷射。
+/// </summary>
+public class FireStabObs : ObstacleBase {
+    public FireStabObs() {
+    }
+
+    protected override void OnInit() {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// No overrides; pickup comes entirely from PropsBase.
+/// </summary>
+public class FlyDashProp : PropsBase
+{
+}

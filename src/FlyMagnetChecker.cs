@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+/// <summary>
+/// 我要飞资源检测
+/// </summary>
+public class FlyMagnetChecker : MonoBehaviour
+{
+
+
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Pickup behaviour is inherited unchanged from PropsBase.
+/// </summary>
+public class MagicWandProp : PropsBase
+{
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// 2D monster; carries its logic type and keeps the base init and death hooks empty.
+/// </summary>
+public class Monster2D : ObstacleBase
+{
+    [SerializeField]
+    protected EMONSTER2D_LOGIC mLogicType;
+
+    public EMONSTER2D_LOGIC pLogicType { get { return mLogicType; } }
+
+    protected override void OnInit()
+    {
+    }
+
+    protected override void OnDead()
+    {
+    }
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class PetShowFSM : AnimationBase {
+
+    public PetShowFSM()
+    {
+        
+    }
+
+	// Use this for initialization
+    public override void Enter()
+    {
+        // The Animator is looked up again on each Enter, so it follows whichever pet is running at
+        // that moment.
+        BaseAnimator = ((UnityEngine.Component)SingletonNoMono<PetService>.Instance.GetRunningPet().transform).GetComponent<Animator>();
+        BaseAnimator.SetTrigger("ShowTrigger");
+
+
+    
+
+    }
+
+    public override void Execute(float deltaTime)
+    {
+        base.Execute(deltaTime);
+    }
+
+    public override void Exit()
+    {
+
+        base.Exit();
+        // Resetting the trigger stops an unused ShowTrigger from firing after another state has
+        // taken over.
+        BaseAnimator.ResetTrigger("ShowTrigger");
+    }
+
+
+
+    
+}

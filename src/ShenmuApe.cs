@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+
+/// <summary>
+/// Role subclass with no overrides of its own.
+/// </summary>
+public class ShenmuApe : Role
+{
+
+}

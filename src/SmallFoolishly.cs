@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// 小傻瓜
+/// </summary>
+public class SmallFoolishly : Role
+{
+
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing; default PropsBase pickup applies.
+/// </summary>
+public class SprintProp : PropsBase
+{
+}

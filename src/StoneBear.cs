@@ -1,0 +1,12 @@
+using UnityEngine;
+
+
+
+
+/// <summary>
+/// Role subclass with no overrides of its own.
+/// </summary>
+public class StoneBear : Role
+{
+
+}

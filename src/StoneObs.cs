@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// 障碍物-岩石。
+/// </summary>
+public class StoneObs : ObstacleBase {
+    public StoneObs() {
+    }
+}
