@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
-using DragonLegend;
 using PathologicalGames;
-using Spine;
-using Spine.Unity;
 using UnityEngine;
 /// <summary>
 /// Drives the running role each frame: ground probe, gravity, jump landing, falling off the track,

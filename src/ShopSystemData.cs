@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ProtoBuf;
 
 /// <summary>
 /// One goods line: item id and count.

@@ -1,0 +1,65 @@
+/// <summary>
+/// 游戏状态管理: enters the first state at init and runs the current one.
+/// </summary>
+public class GameStateManager : SystemBase
+{
+    private static readonly GameStateManager mInstance = new GameStateManager();
+
+    private IBaseGameState mCurrentGS;
+
+    public static GameStateManager Instance
+    {
+        get
+        {
+            return mInstance;
+        }
+    }
+
+    public IBaseGameState pCurrentGS
+    {
+        get
+        {
+            return mCurrentGS;
+        }
+    }
+
+    protected override void OnInit()
+    {
+        base.OnInit();
+        ChangeGS<GSMain>();
+    }
+
+    public void ChangeGS<T>() where T : IBaseGameState, new()
+    {
+        SwitchGS(new T());
+    }
+
+    public void SwitchGS(IBaseGameState gs)
+    {
+        if (mCurrentGS != null)
+        {
+            mCurrentGS.Exit();
+        }
+        mCurrentGS = gs;
+        mCurrentGS.Enter();
+    }
+
+    protected override void OnSystemUpdate(float deltaTime)
+    {
+        base.OnSystemUpdate(deltaTime);
+        if (mCurrentGS != null)
+        {
+            mCurrentGS.Update(deltaTime);
+        }
+    }
+
+    protected override void OnSystemDestroy()
+    {
+        base.OnSystemDestroy();
+        if (mCurrentGS != null)
+        {
+            mCurrentGS.Exit();
+            mCurrentGS = null;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// 屏幕特效 Skill
+/// </summary>
+public class SE_Skill : ScreenEffect
+{
+}

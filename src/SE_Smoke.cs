@@ -1,0 +1,6 @@
+/// <summary>
+/// 屏幕特效 Smoke
+/// </summary>
+public class SE_Smoke : ScreenEffect
+{
+}
