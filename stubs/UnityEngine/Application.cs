@@ -54,7 +54,7 @@ namespace UnityEngine
             {
                 if (sPersistentDataPath == null)
                 {
-                    sPersistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "RemoteRunner");
+                    sPersistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "EndlessRunner");
                 }
                 Directory.CreateDirectory(sPersistentDataPath);
                 return sPersistentDataPath;
