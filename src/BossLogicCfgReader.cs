@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Newtonsoft.Json;
 using UnityEngine;
 
 /// <summary>
@@ -80,3 +81,35 @@ public class BL_EnterData : BossLogicDataBase
     public List<EnterActionData> enterActionList;
 }
 #endregion Enter
+
+/// <summary>
+/// Boss逻辑配置: one boss logic table, a JSON array of its rows read from Resources, by id.
+/// </summary>
+public class BossLogicCfgReader<T> where T : BossLogicDataBase
+{
+    private Dictionary<int, T> mDataDic = new Dictionary<int, T>();
+
+    public BossLogicCfgReader(string path)
+    {
+        TextAsset asset = Resources.Load<TextAsset>(path);
+        if (asset == null)
+        {
+            Logger.Error("boss logic table not found: " + path);
+            return;
+        }
+        foreach (T data in JsonConvert.DeserializeObject<List<T>>(asset.text))
+        {
+            mDataDic[data.id] = data;
+        }
+    }
+
+    /// <summary>
+    /// Gives null for an id that the table lacks.
+    /// </summary>
+    public T GetData(int id)
+    {
+        T data;
+        mDataDic.TryGetValue(id, out data);
+        return data;
+    }
+}

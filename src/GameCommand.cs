@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// 游戏命令
 /// </summary>
@@ -8,5 +10,33 @@ public static class GameCommand
     /// </summary>
     public static void GetGameGlobalData()
     {
+        GameGlobalData global = SingletonNoMono<GameGlobalData>.Instance;
+        foreach (Dictionary<string, string> record in XMLUtil.ReadRecords(GameGlobalData.fileName, false))
+        {
+            foreach (KeyValuePair<string, string> kv in record)
+            {
+                XMLUtil.SetValue(global, kv.Key, kv.Value);
+            }
+        }
+
+        // The config tables are read here too, so every system's Init finds them loaded; the CSV
+        // tables read themselves on first use, which RefreshData brings about now.
+        ConfigDataT<ShopData>.Load();
+        ConfigDataT<PropData>.Load();
+        ConfigDataT<RoleData>.Load();
+        ConfigDataT<RoleSkill>.Load();
+        ConfigDataT<PetData>.Load();
+        ConfigDataT<BossData>.Load();
+        ConfigDataT<PassData>.Load();
+        ConfigDataT<GameModeData>.Load();
+        ConfigDataT<GameAtkVerifyData>.Load();
+        ConfigDataT<MissionNoEndData>.Load();
+        ConfigDataT<SDaysData>.Load();
+        ConfigDataT<TaskData>.Load();
+        ConfigDataT<SecondActivityData>.Load();
+        ConfigDataT<ThirdActivityData>.Load();
+        ShopSystemData.Instance.RefreshData();
+        SectionData.Instance.RefreshData();
+        SceneryGroupData.Instance.RefreshData();
     }
 }

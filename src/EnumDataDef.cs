@@ -1,0 +1,15 @@
+/// <summary>
+/// 枚举定义
+/// </summary>
+public class EnumDataDef
+{
+    public enum TipType
+    {
+        TipMsg,
+    }
+
+    public enum AnimationType
+    {
+        alert,
+    }
+}

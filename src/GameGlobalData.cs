@@ -1,0 +1,14 @@
+/// <summary>
+/// 全局配置: one record of settings, filled by GameCommand.GetGameGlobalData at start.
+/// </summary>
+public class GameGlobalData
+{
+    public static readonly string fileName = "Data/XML/GameGlobalData";
+
+    public float flySprintHeight { get; set; }
+    public float flySprintSpeed { get; set; }
+    public float magicwandPropScoperadius { get; set; }
+    public int openRebornUITm { get; set; }
+    public string skillPropAddString { get; set; }
+    public int useGameInsidePackage { get; set; }
+}

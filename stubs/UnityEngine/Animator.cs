@@ -1,0 +1,11 @@
+// Stand-in for UnityEngine.Animator (Unity engine): the name hash of states and parameters.
+namespace UnityEngine
+{
+    public class Animator : Behaviour
+    {
+        public static int StringToHash(string name)
+        {
+            return name.GetHashCode();
+        }
+    }
+}
