@@ -61,6 +61,12 @@ namespace UnityEngine
             }
         }
 
+        // Not in Unity: the stand-in's way to choose the folder that holds Resources/.
+        public static void SetDataPath(string path)
+        {
+            sDataPath = path;
+        }
+
         // Not in Unity: the stand-in's way to choose the save folder.
         public static void SetPersistentDataPath(string path)
         {

@@ -51,7 +51,7 @@ namespace UnityEngine
 
         public static Object Load(string path, Type systemTypeInstance)
         {
-            string key = systemTypeInstance.Name + ":" + path;
+            string key = systemTypeInstance.Name + ":" + Path.Combine(Root, path);
             Object asset;
             if (!sLoaded.TryGetValue(key, out asset) || asset == null)
             {
