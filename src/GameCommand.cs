@@ -38,5 +38,8 @@ public static class GameCommand
         ShopSystemData.Instance.RefreshData();
         SectionData.Instance.RefreshData();
         SceneryGroupData.Instance.RefreshData();
+
+        // The player's data is read last: a new player's defaults come from the tables.
+        DataCenter.Instance.LoadConfigData();
     }
 }

@@ -128,7 +128,7 @@ namespace UnityEngine
 
         private static GameObject CloneTree(GameObject source, Dictionary<Object, Object> map)
         {
-            GameObject copy = new GameObject(source.name, source.activeSelf, true);
+            GameObject copy = new GameObject(source.name, source.activeSelf, false);
             copy.layer = source.layer;
             copy.tag = source.tag;
             map[source] = copy;
