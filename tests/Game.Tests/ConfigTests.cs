@@ -6,11 +6,14 @@ using UnityEngine;
 using Xunit;
 
 [Collection("Resources")]
-public class ConfigTests
+public class ConfigTests : IDisposable
 {
-    public ConfigTests()
+    // The start loads every table.
+    private readonly GameRun mRun = new GameRun();
+
+    public void Dispose()
     {
-        GameCommand.GetGameGlobalData();
+        mRun.Dispose();
     }
 
     // Reads a section table from a temporary Resources folder; the shipped file is left alone.
