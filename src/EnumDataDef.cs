@@ -1,7 +1,7 @@
 /// <summary>
 /// 枚举定义
 /// </summary>
-public class EnumDataDef
+namespace EnumDataDef
 {
     public enum TipType
     {
