@@ -16,9 +16,7 @@ public class PlayerDataTests
             Assert.True(data.RoleDataHandle.CheckRoleUnlock(data.RoleDataHandle.curRoleID));
             Assert.False(data.RoleDataHandle.CheckRoleUnlock(ROLE_ID));
             Assert.Equal(new[] { data.PetDataHandle.curPetId }, data.PetDataHandle.UnlockPets);
-            Assert.Equal(0, data.PassData.PassInfo[0]);
-            Assert.True(data.PassData.PassInfo.Count > 1 && data.PassData.PassInfo.TrueForAll(s => s <= 0));
-            Assert.Equal(-1, data.PassData.PassInfo[1]);
+            Assert.Equal(new List<int> { 0, -1 }, data.PassData.PassInfo);
             Assert.True(data.PlayerData.GameCtlStateCheck(0U) && data.PlayerData.GameCtlStateCheck(1U));
             Assert.Equal(1, data.PlayerData.EndlessState[data.PlayerData.curEndlessTaskID]);
             Assert.Equal(0, data.PlayerData.PropDataInfo[PROP_ID]);
