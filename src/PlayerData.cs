@@ -98,7 +98,7 @@ public class PlayerData
         else
         {
             PropDataInfo[id] = PropDataInfo.GetValueOrDefault(id) + count;
-            Announce(IsCurrency(id) ? BindingDataBase.ClassType.PlayeData : BindingDataBase.ClassType.BagData);
+            PropChanged(id);
         }
     }
 
@@ -117,13 +117,17 @@ public class PlayerData
             return false;
         }
         PropDataInfo[id] = have - count;
-        Announce(IsCurrency(id) ? BindingDataBase.ClassType.PlayeData : BindingDataBase.ClassType.BagData);
+        PropChanged(id);
         return true;
     }
 
-    private static bool IsCurrency(int id)
+    /// <summary>
+    /// Gold and diamonds are announced as player data, other props as the bag.
+    /// </summary>
+    private void PropChanged(int id)
     {
-        return id == GOLD_ID || id == DIAMOND_ID;
+        bool currency = id == GOLD_ID || id == DIAMOND_ID;
+        Announce(currency ? BindingDataBase.ClassType.PlayeData : BindingDataBase.ClassType.BagData);
     }
 
     private void Announce(BindingDataBase.ClassType type)

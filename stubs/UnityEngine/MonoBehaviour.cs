@@ -24,11 +24,6 @@ namespace UnityEngine
             public float due;
         }
 
-        internal bool HasMessage(string method)
-        {
-            return FindMessage(GetType(), method) != null;
-        }
-
         internal void CallMessage(string method, object arg = null)
         {
             MethodInfo m = FindMessage(GetType(), method);
