@@ -3,10 +3,12 @@
 //   press KEY     a KeyCode name, down for one frame
 //   wait SECONDS  runs frames for that long
 //   dump          prints the active GameObject tree, the stand-in for the screen
+//   click PATH    a pointer click on the active object at that path ("UIRoot/Canvas/...")
 //   quit          ends; so does the end of input
 // "--save DIR" chooses the folder for saved data.
 using System;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 public static class Program
 {
@@ -46,6 +48,11 @@ public static class Program
             {
                 FrameLoop.Run(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture));
             }
+            else if (words[0] == "click" && words.Length > 1)
+            {
+                Click(words[1]);
+                FrameLoop.Step();
+            }
             else if (words[0] == "dump")
             {
                 Console.Write(FrameLoop.Dump());
@@ -59,5 +66,23 @@ public static class Program
         UnityEngine.Object.Destroy(main);
         FrameLoop.Step();
         return 0;
+    }
+
+    private static void Click(string path)
+    {
+        int slash = path.IndexOf('/');
+        string rootName = slash < 0 ? path : path.Substring(0, slash);
+        foreach (GameObject root in FrameLoop.SceneObjects())
+        {
+            Transform target = root.name != rootName || root.transform.parent != null ? null
+                : (slash < 0 ? root.transform : root.transform.Find(path.Substring(slash + 1)));
+            IPointerClickHandler handler = target == null || !target.gameObject.activeInHierarchy ? null : target.GetComponent<IPointerClickHandler>();
+            if (handler != null)
+            {
+                handler.OnPointerClick(new PointerEventData());
+                return;
+            }
+        }
+        Console.WriteLine("nothing to click at " + path);
     }
 }

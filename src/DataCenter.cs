@@ -120,6 +120,8 @@ public class DataCenter
         bool isNew = !File.Exists(SavePath);
         mData = isNew ? new SaveFile() : JsonConvert.DeserializeObject<SaveFile>(File.ReadAllText(SavePath));
         mIsBossComeUp = false;
+        mData.PlayerData.IsMusicOpen = mData.PlayerData.GameCtlStateCheck(0U);
+        mData.PlayerData.IsSoundOpen = mData.PlayerData.GameCtlStateCheck(1U);
 
         foreach (int id in ConfigDataT<PropData>.dataMap.Keys)
         {

@@ -6,6 +6,15 @@ namespace EnumDataDef
     public enum TipType
     {
         TipMsg,
+        Confirm,
+        BuyCancel,
+        DailyHad,
+    }
+
+    public enum AudioType
+    {
+        Sound,
+        BgMusic,
     }
 
     public enum AnimationType

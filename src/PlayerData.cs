@@ -34,7 +34,12 @@ public class PlayerData
     /// Bit 0: music on; bit 1: sound on.
     /// </summary>
     public uint GameCtlState = 3U;
+    /// <summary>
+    /// The settings in force, taken from GameCtlState at load and when the settings apply them.
+    /// </summary>
+    [JsonIgnore]
     public bool IsMusicOpen = true;
+    [JsonIgnore]
     public bool IsSoundOpen = true;
 
     public int curEndlessTaskID;
@@ -168,12 +173,14 @@ public class PlayerData
     {
         GameCtlState |= 1U << (int)bit;
         Announce(BindingDataBase.ClassType.PlayeData);
+        SaveConfigData();
     }
 
     public void GameCtlStateMin(uint bit)
     {
         GameCtlState &= ~(1U << (int)bit);
         Announce(BindingDataBase.ClassType.PlayeData);
+        SaveConfigData();
     }
 
     public bool GameCtlStateCheck(uint bit)

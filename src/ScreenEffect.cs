@@ -11,6 +11,7 @@ public class ScreenEffect
     private string mEffectPath;
     private float mZDepth;
     private bool mUnscaleTime;
+    private string mEffectAudio;
     private float mPlayedTime;
     private GameObject mEffectObject;
 
@@ -40,6 +41,7 @@ public class ScreenEffect
         mEffectPath = param.GetString(ScreenEffectManager.EFFECT_TABLE_CFG.EFFECT_PATH);
         mZDepth = param.GetFloat(ScreenEffectManager.EFFECT_TABLE_CFG.EFFECT_Z_DEPTH);
         mUnscaleTime = param.GetBool(ScreenEffectManager.EFFECT_TABLE_CFG.EFFECT_UNSCALE_TIME);
+        mEffectAudio = param.GetString(ScreenEffectManager.EFFECT_TABLE_CFG.EFFECT_AUDIO_PATH);
     }
 
     /// <summary>
@@ -48,6 +50,10 @@ public class ScreenEffect
     public void Play(Transform root)
     {
         mPlayedTime = 0f;
+        if (!string.IsNullOrEmpty(mEffectAudio))
+        {
+            AudioManager.Instance.PlayAudio(mEffectAudio, root);
+        }
         if (mEffectObject == null)
         {
             GameObject prefab = Resources.Load<GameObject>(mEffectPath);

@@ -32,6 +32,15 @@ public class SystemCaller : SingletonNoMono<SystemCaller>
         return GetString("StateMent_Function");
     }
 
+    /// <summary>
+    /// The announcements that the platform hands in, parted by '|'.
+    /// </summary>
+    public List<string> Announcements()
+    {
+        string text = GetString("Announcement");
+        return text.Length == 0 ? new List<string>() : new List<string>(text.Split('|'));
+    }
+
     public string TouShuQQEmail()
     {
         return GetString("TouShuQQEmail");

@@ -70,7 +70,7 @@ namespace UnityEngine
         }
 
         // What the host's dump shows of this component besides its type; null for nothing.
-        internal virtual string ToDumpString()
+        protected internal virtual string ToDumpString()
         {
             return null;
         }

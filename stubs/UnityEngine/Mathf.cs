@@ -15,6 +15,11 @@ namespace UnityEngine
             return value < min ? min : (value > max ? max : value);
         }
 
+        public static int Max(int a, int b)
+        {
+            return a > b ? a : b;
+        }
+
         public static float Clamp01(float value)
         {
             return Clamp(value, 0f, 1f);

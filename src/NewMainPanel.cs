@@ -1,0 +1,93 @@
+using UnityEngine;
+
+/// <summary>
+/// 主菜单: a column of buttons that the remote walks, one for each page that the menu opens, with
+/// the scrolling announcement below. A dialog opens over the menu, which stays shown.
+/// </summary>
+public class NewMainPanel : UIBoxBase
+{
+    private static readonly string[] Buttons =
+    {
+        "EndlessBtn", "PassBtn", "ShopBtn", "DailyBtn", "ExchangeBtn", "ContactBtn", "TouShuBtn", "SettingBtn",
+    };
+
+    private ScollText mScollText;
+
+    protected override void OnCreate()
+    {
+        base.OnCreate();
+        foreach (string button in Buttons)
+        {
+            GetElement<UIButton>("Content/" + button).OnBindEventClick(ButtonClick);
+        }
+        mScollText = GetElement<ScollText>("ScollText");
+        RemoteFinger = GetElement<UIImage>("Content/RemoteFinger");
+    }
+
+    protected override void OnShow()
+    {
+        base.OnShow();
+        mScollText.Show();
+        InitRemoteMap();
+    }
+
+    private void ButtonClick(GameObject go)
+    {
+        AudioManager.Instance.PlayAudio("UI_common_button", DataCenter.Instance.PlayerData.UICameraTrans);
+        switch (go.name)
+        {
+            case "SettingBtn":
+                OpenPage<SettingPanel>();
+                break;
+        }
+    }
+
+    private void OpenPage<T>() where T : UIBoxBase
+    {
+        T page = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<T>(null, this);
+        if (page != null)
+        {
+            page.Show();
+        }
+    }
+
+    protected override void InitRemoteMap()
+    {
+        base.InitRemoteMap();
+        OnCreateRemoteNewVMap(Buttons.Length);
+        for (int v = 0; v < Buttons.Length; v++)
+        {
+            AddRemoteMatrixUIElement(v, transform.Find("Content/" + Buttons[v]).gameObject);
+        }
+        OnSetFingerHV();
+        OnSetFingerTranform(RemotePosition());
+    }
+
+    protected override void OnUpdateUpArrow()
+    {
+        base.OnUpdateUpArrow();
+        OnDownArrowMatrixControl();
+    }
+
+    protected override void OnUpdateDownArrow()
+    {
+        base.OnUpdateDownArrow();
+        OnUpArrowMatrixControl();
+    }
+
+    protected override void OnUpdateSureArrow()
+    {
+        base.OnUpdateSureArrow();
+        ButtonClick(CurrentButton().gameObject);
+    }
+
+    protected override Vector3 RemotePosition()
+    {
+        return RemotePoint_Tf(CurrentButton());
+    }
+
+    private Transform CurrentButton()
+    {
+        return transform.Find("Content/" + RemoteMatrixDic[RemoteMatrixValue(CurRemoteV, CurRemoteH)]);
+    }
+}

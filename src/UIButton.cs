@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+/// <summary>
+/// 按钮: a pointer click calls onClick with the button's object.
+/// </summary>
+public class UIButton : UIElement, IPointerClickHandler
+{
+    public delegate void VoidDelegate(GameObject go);
+
+    public VoidDelegate onClick;
+
+    public Image image
+    {
+        get
+        {
+            return Need<Image>(gameObject);
+        }
+    }
+
+    public void OnBindEventClick(VoidDelegate callback)
+    {
+        onClick = callback;
+    }
+
+    public void SetSprit(Sprite sprite)
+    {
+        image.sprite = sprite;
+    }
+
+    public void OnPointerClick(PointerEventData eventData)
+    {
+        if (onClick != null)
+        {
+            onClick(gameObject);
+        }
+    }
+}
