@@ -15,9 +15,26 @@ public sealed class GameRun : IDisposable
 
     public GameRun()
     {
-        FrameLoop.Reset();
         Application.SetPersistentDataPath(SaveFolder);
+        Restart();
+    }
+
+    /// <summary>
+    /// Starts the game again on the same saved data.
+    /// </summary>
+    public void Restart()
+    {
+        FrameLoop.Reset();
         new GameObject("GameMain").AddComponent<GameMain>();
+        FrameLoop.Step();
+    }
+
+    /// <summary>
+    /// The remote's key, down for one frame.
+    /// </summary>
+    public static void Press(KeyCode key)
+    {
+        Input.Press(key);
         FrameLoop.Step();
     }
 
