@@ -10,6 +10,7 @@ using UnityEngine;
 public class DataCenter
 {
     private const string SAVE_FILE = "PlayerData.json";
+    private const int NEW_PLAYER_GOLD = 1000;
 
     private static readonly DataCenter mInstance = new DataCenter();
 
@@ -145,8 +146,10 @@ public class DataCenter
 
         if (isNew)
         {
-            // A new player has the first role and pet, the first pass open and the first endless
-            // task running.
+            // A new player has the first role and pet, the first pass open, the first endless
+            // task running, a starting purse and every shop item on offer.
+            mData.PlayerData.PropDataInfo[PlayerData.GOLD_ID] = NEW_PLAYER_GOLD;
+            mData.PlayerData.GoodsIDList.AddRange(ConfigDataT<ShopData>.dataMap.Keys);
             mData.RoleDataHandle.curRoleID = First(ConfigDataT<RoleData>.dataMap.Keys);
             mData.RoleDataHandle.UnlockRoles.Add(mData.RoleDataHandle.curRoleID);
             mData.PetDataHandle.curPetId = First(ConfigDataT<PetData>.dataMap.Keys);

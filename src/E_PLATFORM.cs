@@ -1,8 +1,8 @@
 /// <summary>
-/// 运行平台
+/// 运行平台: the panels take 1 for the TV and its remote.
 /// </summary>
 public enum E_PLATFORM
 {
-    TV,
     MOBILE,
+    TV,
 }

@@ -11,6 +11,18 @@ namespace EnumDataDef
         DailyHad,
     }
 
+    /// <summary>
+    /// The shop's pages, in the order of their tabs; ShopData.type names the page of an item.
+    /// </summary>
+    public enum ShopPage
+    {
+        Physic = 1,
+        Gold,
+        Diamond,
+        Gift,
+        WeiXin,
+    }
+
     public enum AudioType
     {
         Sound,

@@ -27,6 +27,7 @@ public class NewMainPanel : UIBoxBase
     protected override void OnShow()
     {
         base.OnShow();
+        OpenPage<CommonPanel>();
         mScollText.Show();
         InitRemoteMap();
     }
@@ -36,15 +37,18 @@ public class NewMainPanel : UIBoxBase
         AudioManager.Instance.PlayAudio("UI_common_button", DataCenter.Instance.PlayerData.UICameraTrans);
         switch (go.name)
         {
+            case "ShopBtn":
+                OpenPage<ShopPanel>((int)EnumDataDef.ShopPage.Physic);
+                break;
             case "SettingBtn":
                 OpenPage<SettingPanel>();
                 break;
         }
     }
 
-    private void OpenPage<T>() where T : UIBoxBase
+    private void OpenPage<T>(object data = null) where T : UIBoxBase
     {
-        T page = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<T>(null, this);
+        T page = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<T>(data, this);
         if (page != null)
         {
             page.Show();

@@ -127,12 +127,13 @@ public class PlayerData
     }
 
     /// <summary>
-    /// Gold and diamonds are announced as player data, other props as the bag.
+    /// Gold and diamonds are announced as player data, other props as the bag; either is saved.
     /// </summary>
     private void PropChanged(int id)
     {
         bool currency = id == GOLD_ID || id == DIAMOND_ID;
         Announce(currency ? BindingDataBase.ClassType.PlayeData : BindingDataBase.ClassType.BagData);
+        SaveConfigData();
     }
 
     private void Announce(BindingDataBase.ClassType type)

@@ -19,4 +19,8 @@ public class ShopData : ConfigDataT<ShopData>
     public string costHintId { get; set; }
     public int giftid { get; set; }
     public bool spill { get; set; }
+    /// <summary>
+    /// The payment code of a package sold for money through the package panels; 0 for the rest.
+    /// </summary>
+    public int payAction { get; set; }
 }

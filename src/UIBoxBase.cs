@@ -17,6 +17,14 @@ public class UIBoxBase : UIElement
     private int[] mRemoteRowCount = new int[0];
     private List<UIElement> mDynamicElements = new List<UIElement>();
 
+    public bool pIsShow
+    {
+        get
+        {
+            return gameObject.activeSelf;
+        }
+    }
+
     public virtual void SetStateData(object data, UIBoxBase box = null)
     {
     }
@@ -264,6 +272,22 @@ public class UIBoxBase : UIElement
     protected Vector3 RemotePoint_Tf(Transform target)
     {
         return target.position;
+    }
+
+    // The same point for a target nested one, two or three levels below the finger's parent.
+    protected Vector3 RemotePoint_TfParent(Transform target)
+    {
+        return RemotePoint_Tf(target);
+    }
+
+    protected Vector3 RemotePoint_TfParentSec(Transform target)
+    {
+        return RemotePoint_Tf(target);
+    }
+
+    protected Vector3 RemotePoint_TfParentThi(Transform target)
+    {
+        return RemotePoint_Tf(target);
     }
 
     /// <summary>

@@ -24,6 +24,11 @@ public class UIButton : UIElement, IPointerClickHandler
         onClick = callback;
     }
 
+    public void SetPosition(Vector3 position)
+    {
+        transform.localPosition = position;
+    }
+
     public void SetSprit(Sprite sprite)
     {
         image.sprite = sprite;

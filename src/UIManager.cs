@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -56,6 +57,11 @@ public class UIManager : SystemBase
         mRemoteBoxes.Remove(box);
     }
 
+    public bool IsRemoteTop(UIBoxBase box)
+    {
+        return mRemoteBoxes.Count > 0 && mRemoteBoxes[mRemoteBoxes.Count - 1] == box;
+    }
+
     /// <summary>
     /// Opens the tip with its message; its OK calls onSure and Back calls onCancel.
     /// </summary>
@@ -67,6 +73,52 @@ public class UIManager : SystemBase
             tip.SetCallBack(onSure, onCancel);
             tip.Show();
         }
+    }
+
+    /// <summary>
+    /// Opens the package of that gift's shop row: the free panel for a package that costs
+    /// nothing, the paid one otherwise. The callback hears whether the package was taken.
+    /// </summary>
+    public void GiftClick(int giftId, Action<bool> callBack = null, int jumpFlag = 0)
+    {
+        PackagePaymentInfo info = new PackagePaymentInfo(giftId, jumpFlag, callBack);
+        IBaseGameState state = GameStateManager.Instance.pCurrentGS;
+        UIBoxBase panel = ConfigDataT<ShopData>.dataMap[giftId].costValue == 0
+            ? (UIBoxBase)state.CreateAndGetUIPage<FreePackagePanel>(info)
+            : state.CreateAndGetUIPage<RolePackagePanel>(info);
+        if (panel != null)
+        {
+            panel.Show();
+        }
+    }
+
+    public void GiftClickSingle(int giftId, Action<bool> callBack)
+    {
+        GiftClick(giftId, callBack);
+    }
+
+    /// <summary>
+    /// Opens count packages of the list one after another, each once the last is done; picked at
+    /// random where asked. The callback hears each.
+    /// </summary>
+    public void GiftClickList(List<int> giftIds, Action<bool> callBack, int count, bool isRandom)
+    {
+        if (count <= 0 || giftIds.Count == 0)
+        {
+            return;
+        }
+        List<int> left = new List<int>(giftIds);
+        int index = isRandom ? UnityEngine.Random.Range(0, left.Count) : 0;
+        int giftId = left[index];
+        left.RemoveAt(index);
+        GiftClick(giftId, isTaken =>
+        {
+            if (callBack != null)
+            {
+                callBack(isTaken);
+            }
+            GiftClickList(left, callBack, count - 1, isRandom);
+        });
     }
 
     /// <summary>
@@ -103,6 +155,6 @@ public class UIManager : SystemBase
     {
         base.OnSystemDestroy();
         mRemoteBoxes.Clear();
-        Object.Destroy(mUIRoot);
+        UnityEngine.Object.Destroy(mUIRoot);
     }
 }

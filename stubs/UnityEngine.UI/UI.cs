@@ -1,10 +1,16 @@
-// Stand-in for UnityEngine.UI's Image and Text (Unity UI): they hold what the game sets, and the
-// dump shows a text's text.
+// Stand-in for UnityEngine.UI (Unity UI): the components hold what the game sets, and the dump
+// shows a text's text. Layout is not computed.
 namespace UnityEngine.UI
 {
     public class Image : Behaviour
     {
         public Sprite sprite;
+        public Sprite overrideSprite;
+        public Color color = Color.white;
+
+        public void SetNativeSize()
+        {
+        }
     }
 
     public class Text : Behaviour
@@ -15,5 +21,22 @@ namespace UnityEngine.UI
         {
             return "\"" + text + "\"";
         }
+    }
+
+    public class ScrollRect : Behaviour
+    {
+        public float horizontalNormalizedPosition;
+        public Vector2 velocity;
+    }
+
+    public class HorizontalLayoutGroup : Behaviour
+    {
+        public RectOffset padding = new RectOffset();
+        public float spacing;
+    }
+
+    public class LayoutElement : Behaviour
+    {
+        public float minWidth;
     }
 }

@@ -43,12 +43,12 @@ public class PlayerDataTests
 
             DataCenter.Instance.LoadConfigData();
             player = DataCenter.Instance.PlayerData;
-            Assert.Equal(50, player.GoldNum);
+            Assert.Equal(1050, player.GoldNum);
             Assert.Equal(7, player.Credit);
             Assert.Equal(2, player.PropDataInfo[PROP_ID]);
             Assert.True(DataCenter.Instance.RoleDataHandle.CheckRoleUnlock(ROLE_ID));
             Assert.Contains(PET_ID, DataCenter.Instance.PetDataHandle.UnlockPets);
-            Assert.Equal(new List<int> { 31 }, player.GoodsIDList);
+            Assert.Equal(31, player.GoodsIDList[player.GoodsIDList.Count - 1]);
             Assert.True(player.DailyStateCheck(3));
             Assert.False(player.GameCtlStateCheck(0U));
             Assert.True(player.GameCtlStateCheck(1U));
