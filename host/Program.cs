@@ -1,14 +1,21 @@
 // The host: plays the Unity player's part. It creates the start object and runs frames at
 // 1/60 s, reading commands from standard input, one a line:
 //   press KEY     a KeyCode name, down for one frame
-//   wait SECONDS  runs frames for that long
+//   wait SECONDS  runs frames for that long, at their pace in real time
 //   dump          prints the active GameObject tree, the stand-in for the screen
 //   click PATH    a pointer click on the active object at that path ("UIRoot/Canvas/...")
+//   type PATH TEXT  sets the text of the input field at that path, as a player types it
 //   quit          ends; so does the end of input
-// "--save DIR" chooses the folder for saved data.
+// "--save DIR" chooses the folder for saved data; "--activity-server" starts the activity server's
+// stand-in on this machine, which keeps its requests in ActivityServer.txt in that folder.
 using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using ActivityServerStub;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 
 public static class Program
 {
@@ -20,6 +27,12 @@ public static class Program
             {
                 Application.SetPersistentDataPath(args[i + 1]);
             }
+        }
+
+        ActivityServer server = null;
+        if (Array.IndexOf(args, "--activity-server") >= 0)
+        {
+            server = new ActivityServer(SystemCaller.Instance.ActivityServer(), Path.Combine(Application.persistentDataPath, "ActivityServer.txt"));
         }
 
         GameObject main = new GameObject("GameMain");
@@ -46,11 +59,16 @@ public static class Program
             }
             else if (words[0] == "wait" && words.Length > 1)
             {
-                FrameLoop.Run(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture));
+                Wait(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture));
             }
             else if (words[0] == "click" && words.Length > 1)
             {
                 Click(words[1]);
+                FrameLoop.Step();
+            }
+            else if (words[0] == "type" && words.Length > 1)
+            {
+                Type(words[1], line.Substring(line.IndexOf(words[1]) + words[1].Length).Trim());
                 FrameLoop.Step();
             }
             else if (words[0] == "dump")
@@ -65,10 +83,49 @@ public static class Program
 
         UnityEngine.Object.Destroy(main);
         FrameLoop.Step();
+        if (server != null)
+        {
+            server.Dispose();
+        }
         return 0;
     }
 
+    // Frames at their pace in real time, so that answers from a server can come meanwhile.
+    private static void Wait(float seconds)
+    {
+        Stopwatch clock = Stopwatch.StartNew();
+        int frames = (int)Math.Round(seconds / FrameLoop.FixedStep);
+        for (int i = 1; i <= frames; i++)
+        {
+            FrameLoop.Step();
+            int ahead = (int)(i * FrameLoop.FixedStep * 1000f - clock.ElapsedMilliseconds);
+            if (ahead > 0)
+            {
+                Thread.Sleep(ahead);
+            }
+        }
+    }
+
     private static void Click(string path)
+    {
+        IPointerClickHandler handler = Find<IPointerClickHandler>(path);
+        if (handler != null)
+        {
+            handler.OnPointerClick(new PointerEventData());
+        }
+    }
+
+    private static void Type(string path, string text)
+    {
+        InputField field = Find<InputField>(path);
+        if (field != null)
+        {
+            field.text = text;
+        }
+    }
+
+    // The component on the active object at the path from a root object.
+    private static T Find<T>(string path) where T : class
     {
         int slash = path.IndexOf('/');
         string rootName = slash < 0 ? path : path.Substring(0, slash);
@@ -76,13 +133,13 @@ public static class Program
         {
             Transform target = root.name != rootName || root.transform.parent != null ? null
                 : (slash < 0 ? root.transform : root.transform.Find(path.Substring(slash + 1)));
-            IPointerClickHandler handler = target == null || !target.gameObject.activeInHierarchy ? null : target.GetComponent<IPointerClickHandler>();
-            if (handler != null)
+            T found = target == null || !target.gameObject.activeInHierarchy ? null : target.GetComponent<T>();
+            if (found != null)
             {
-                handler.OnPointerClick(new PointerEventData());
-                return;
+                return found;
             }
         }
-        Console.WriteLine("nothing to click at " + path);
+        Console.WriteLine("no " + typeof(T).Name + " at " + path);
+        return null;
     }
 }

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Timers;
-using table;
 using UGUI;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -41,6 +41,14 @@ public class GetPropPanel : UIBoxBase
     {
         base.OnHide();
         RemoveDynamicElements();
+        if (mInfo.OnFinish != null)
+        {
+            mInfo.OnFinish.onFinish();
+        }
+        if (mInfo.PrePanel != null)
+        {
+            mInfo.PrePanel.Show();
+        }
     }
 
     private void ButtonClick(GameObject go)

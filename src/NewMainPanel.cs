@@ -11,6 +11,11 @@ public class NewMainPanel : UIBoxBase
         "EndlessBtn", "PassBtn", "ShopBtn", "DailyBtn", "ExchangeBtn", "ContactBtn", "TouShuBtn", "SettingBtn",
     };
 
+    // The gift code reward that the exchange page shows, and the prize that the contact page claims.
+    private const int EXCHANGE_GIFT_ID = PlayerData.GOLD_ID;
+    private const int EXCHANGE_GIFT_COUNT = 500;
+    private const int CONTACT_PRIZE_ID = 11031;
+
     private ScollText mScollText;
 
     protected override void OnCreate()
@@ -37,12 +42,41 @@ public class NewMainPanel : UIBoxBase
         AudioManager.Instance.PlayAudio("UI_common_button", DataCenter.Instance.PlayerData.UICameraTrans);
         switch (go.name)
         {
+            case "EndlessBtn":
+                Hide();
+                OpenPage<EndlessPanel>();
+                break;
             case "ShopBtn":
                 OpenPage<ShopPanel>((int)EnumDataDef.ShopPage.Physic);
+                break;
+            case "DailyBtn":
+                OpenPage<DailyPanel>();
+                break;
+            case "ExchangeBtn":
+                OpenPage<ExchangeGiftPanel>(new ExchangeGiftData(EXCHANGE_GIFT_ID, EXCHANGE_GIFT_COUNT, this));
+                break;
+            case "ContactBtn":
+                OpenContact();
+                break;
+            case "TouShuBtn":
+                OpenPage<TouShuPanel>();
                 break;
             case "SettingBtn":
                 OpenPage<SettingPanel>();
                 break;
+        }
+    }
+
+    /// <summary>
+    /// The contact page for the prize of the golden egg activity.
+    /// </summary>
+    private void OpenContact()
+    {
+        ContactPanel page = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<ContactPanel>(null, this);
+        if (page != null)
+        {
+            page.Setdata(CONTACT_PRIZE_ID);
+            page.Show();
         }
     }
 

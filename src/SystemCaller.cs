@@ -41,6 +41,14 @@ public class SystemCaller : SingletonNoMono<SystemCaller>
         return text.Length == 0 ? new List<string>() : new List<string>(text.Split('|'));
     }
 
+    /// <summary>
+    /// The activity server's address.
+    /// </summary>
+    public string ActivityServer()
+    {
+        return GetString("ActivityServer");
+    }
+
     public string TouShuQQEmail()
     {
         return GetString("TouShuQQEmail");

@@ -24,6 +24,14 @@ public class UIButton : UIElement, IPointerClickHandler
         onClick = callback;
     }
 
+    public RectTransform rectTransform
+    {
+        get
+        {
+            return Need<RectTransform>(gameObject);
+        }
+    }
+
     public void SetPosition(Vector3 position)
     {
         transform.localPosition = position;

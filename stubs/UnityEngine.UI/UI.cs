@@ -7,6 +7,7 @@ namespace UnityEngine.UI
         public Sprite sprite;
         public Sprite overrideSprite;
         public Color color = Color.white;
+        public Material material;
 
         public void SetNativeSize()
         {
@@ -26,7 +27,28 @@ namespace UnityEngine.UI
     public class ScrollRect : Behaviour
     {
         public float horizontalNormalizedPosition;
+        public float verticalNormalizedPosition;
         public Vector2 velocity;
+    }
+
+    public class RawImage : Behaviour
+    {
+    }
+
+    public class Slider : Behaviour
+    {
+        public float value;
+    }
+
+    /// <summary>The host's "type" command sets its text, as a player's typing would.</summary>
+    public class InputField : Behaviour
+    {
+        public string text = "";
+
+        protected internal override string ToDumpString()
+        {
+            return "\"" + text + "\"";
+        }
     }
 
     public class HorizontalLayoutGroup : Behaviour

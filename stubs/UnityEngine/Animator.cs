@@ -7,5 +7,10 @@ namespace UnityEngine
         {
             return name.GetHashCode();
         }
+
+        // No controller plays here yet: a trigger is taken and nothing follows.
+        public void SetTrigger(string name)
+        {
+        }
     }
 }

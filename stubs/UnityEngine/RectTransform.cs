@@ -10,6 +10,12 @@ namespace UnityEngine
         {
             get { return new Rect(0f, 0f, sizeDelta.x, sizeDelta.y); }
         }
+
+        public Vector3 localPosition
+        {
+            get { return transform.localPosition; }
+            set { transform.localPosition = value; }
+        }
     }
 
     public struct Rect

@@ -1,7 +1,12 @@
-// Stand-in for UnityEngine.Sprite (Unity engine): a blank placeholder named after its path.
+// Stand-in for UnityEngine.Sprite and Material (Unity engine): blank placeholders named after
+// their paths.
 namespace UnityEngine
 {
     public class Sprite : Object
+    {
+    }
+
+    public class Material : Object
     {
     }
 }

@@ -1,0 +1,8 @@
+using UnityEngine.UI;
+
+/// <summary>
+/// 滚动区域
+/// </summary>
+public class BetterScroll : ScrollRect
+{
+}

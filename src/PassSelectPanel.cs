@@ -1,0 +1,6 @@
+/// <summary>
+/// 关卡选择界面
+/// </summary>
+public class PassSelectPanel : UIBoxBase
+{
+}

@@ -1,0 +1,158 @@
+using System;
+using System.IO;
+using System.Threading;
+using ActivityServerStub;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+public class MenuPanelTests
+{
+    private const int ROLE_ID = 5101;
+
+    private static PlayerData Player
+    {
+        get { return DataCenter.Instance.PlayerData; }
+    }
+
+    private static void Press(KeyCode key, int times = 1)
+    {
+        for (int i = 0; i < times; i++)
+        {
+            GameRun.Press(key);
+        }
+    }
+
+    private static T Page<T>() where T : UIBoxBase
+    {
+        return GameStateManager.Instance.pCurrentGS.GetUIPage<T>();
+    }
+
+    private static void Click(UIBoxBase page, string path)
+    {
+        page.transform.Find(path).GetComponent<IPointerClickHandler>().OnPointerClick(null);
+        FrameLoop.Step();
+    }
+
+    // Runs frames until the condition holds, for answers that come from another thread.
+    private static void StepUntil(Func<bool> condition)
+    {
+        for (int i = 0; i < 300 && !condition(); i++)
+        {
+            Thread.Sleep(10);
+            FrameLoop.Step();
+        }
+    }
+
+    [Fact]
+    public void TodaysRewardIsClaimedOnceADayAndTheNextDayBringsTheNext()
+    {
+        using (new GameRun())
+        {
+            Press(KeyCode.DownArrow, 3);
+            Press(KeyCode.Return);
+            Press(KeyCode.Return);
+            Assert.Equal(1100, Player.GoldNum);
+            Assert.True(Player.DailyStateCheck(0) && Player.DailyStateCheck(8));
+            Assert.Contains("Item10042: UIImageBoxDot", FrameLoop.Dump());
+
+            Press(KeyCode.Return);
+            Press(KeyCode.Return);
+            Assert.Equal(1100, Player.GoldNum);
+            Assert.Contains("Text(\"" + UILanguage.DailyHadInfo + "\")", FrameLoop.Dump());
+            Press(KeyCode.Return);
+
+            // The day turns: the panel opened again frees today's claim, and the second day's
+            // reward comes.
+            Player.GameYear--;
+            Click(Page<DailyPanel>(), "Content/Close");
+            Press(KeyCode.Return);
+            Press(KeyCode.Return);
+            Assert.Equal(1, Player.PropDataInfo[10004]);
+            Assert.True(Player.DailyStateCheck(1));
+        }
+    }
+
+    [Fact]
+    public void AFinishedEndlessTaskGivesItsRewardOnce()
+    {
+        using (new GameRun())
+        {
+            Player.EndlessState[Player.curEndlessTaskID] = 2;
+            Press(KeyCode.Return);
+            EndlessPanel endless = Page<EndlessPanel>();
+            Click(endless, "TaskBoard/GainGrid/GainRewBtn");
+            Assert.Equal(3, Player.EndlessState[Player.curEndlessTaskID]);
+            Assert.Equal(1100, Player.GoldNum);
+            Assert.False(endless.transform.Find("TaskBoard/GainGrid/GainRewBtn").gameObject.activeSelf);
+        }
+    }
+
+    [Fact]
+    public void ARoleChosenInCharacterPanelRunsFromNowOnAndBackLeadsToTheMenu()
+    {
+        using (GameRun run = new GameRun())
+        {
+            Player.AllAdd(ROLE_ID, 1);
+            Press(KeyCode.Return);
+            Click(Page<EndlessPanel>(), "CharaBtn");
+            Assert.Contains("CharacterPanel: CharacterPanel(finger=Item1101)", FrameLoop.Dump());
+            Press(KeyCode.RightArrow);
+            Press(KeyCode.Return);
+            Assert.Equal(ROLE_ID, DataCenter.Instance.RoleDataHandle.curRoleID);
+            Assert.True(Page<EndlessPanel>().pIsShow);
+            Assert.Contains("Idle5101: Animator", FrameLoop.Dump());
+
+            Click(Page<EndlessPanel>(), "BackBtn");
+            Assert.True(Page<NewMainPanel>().pIsShow);
+            run.Restart();
+            Assert.Equal(ROLE_ID, DataCenter.Instance.RoleDataHandle.curRoleID);
+        }
+    }
+
+    [Fact]
+    public void AContactNumberIsCheckedThenSentAndAnUnreachedServerKeepsThePanelOpen()
+    {
+        using (GameRun run = new GameRun())
+        {
+            string file = Path.Combine(run.SaveFolder, "ActivityServer.txt");
+            Press(KeyCode.DownArrow, 5);
+            Press(KeyCode.Return);
+            ContactPanel contact = Page<ContactPanel>();
+            InputField phone = contact.transform.Find("PhoneInputField").GetComponent<InputField>();
+            using (new ActivityServer(SystemCaller.Instance.ActivityServer(), file))
+            {
+                phone.text = "2391234567";
+                Click(contact, "Sure");
+                Assert.Contains("Text(\"请输入有效的手机号!\")", FrameLoop.Dump());
+                Press(KeyCode.Return);
+
+                phone.text = "13912345678";
+                Click(contact, "Sure");
+                StepUntil(() => !contact.pIsShow);
+                Assert.False(contact.pIsShow);
+            }
+            Assert.Equal("activity=GoldenEgg&phone=13912345678&name=&content=\n", File.ReadAllText(file));
+
+            Press(KeyCode.Return);
+            contact.transform.Find("PhoneInputField").GetComponent<InputField>().text = "13912345678";
+            Click(contact, "Sure");
+            StepUntil(() => Page<TipPanel>().pIsShow);
+            Assert.Contains("Text(\"暂时无法连接服务器,请稍后再试!\")", FrameLoop.Dump());
+            Assert.True(contact.pIsShow);
+        }
+    }
+
+    [Fact]
+    public void ActivityTabsKeepOneTabOfTheFirstFive()
+    {
+        ActivityGamePanel panel = new GameObject("ActivityGamePanel").AddComponent<ActivityGamePanel>();
+        panel.TabOnlyUse(1);
+        panel.TabOnlyUse(3);
+        Assert.True(panel.TabOnlyCheck(3));
+        Assert.False(panel.TabOnlyCheck(1));
+        panel.TabClean();
+        Assert.False(panel.TabOnlyCheck(3));
+    }
+}
