@@ -30,12 +30,15 @@ public sealed class GameRun : IDisposable
     }
 
     /// <summary>
-    /// The remote's key, down for one frame.
+    /// The remote's key, down for one frame, as often as given.
     /// </summary>
-    public static void Press(KeyCode key)
+    public static void Press(KeyCode key, int times = 1)
     {
-        Input.Press(key);
-        FrameLoop.Step();
+        for (int i = 0; i < times; i++)
+        {
+            Input.Press(key);
+            FrameLoop.Step();
+        }
     }
 
     public void Dispose()

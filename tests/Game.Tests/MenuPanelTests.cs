@@ -16,14 +16,6 @@ public class MenuPanelTests
         get { return DataCenter.Instance.PlayerData; }
     }
 
-    private static void Press(KeyCode key, int times = 1)
-    {
-        for (int i = 0; i < times; i++)
-        {
-            GameRun.Press(key);
-        }
-    }
-
     private static T Page<T>() where T : UIBoxBase
     {
         return GameStateManager.Instance.pCurrentGS.GetUIPage<T>();
@@ -50,25 +42,25 @@ public class MenuPanelTests
     {
         using (new GameRun())
         {
-            Press(KeyCode.DownArrow, 3);
-            Press(KeyCode.Return);
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.DownArrow, 3);
+            GameRun.Press(KeyCode.Return);
+            GameRun.Press(KeyCode.Return);
             Assert.Equal(1100, Player.GoldNum);
             Assert.True(Player.DailyStateCheck(0) && Player.DailyStateCheck(8));
             Assert.Contains("Item10042: UIImageBoxDot", FrameLoop.Dump());
 
-            Press(KeyCode.Return);
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.Return);
+            GameRun.Press(KeyCode.Return);
             Assert.Equal(1100, Player.GoldNum);
             Assert.Contains("Text(\"" + UILanguage.DailyHadInfo + "\")", FrameLoop.Dump());
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.Return);
 
             // The day turns: the panel opened again frees today's claim, and the second day's
             // reward comes.
             Player.GameYear--;
             Click(Page<DailyPanel>(), "Content/Close");
-            Press(KeyCode.Return);
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.Return);
+            GameRun.Press(KeyCode.Return);
             Assert.Equal(1, Player.PropDataInfo[10004]);
             Assert.True(Player.DailyStateCheck(1));
         }
@@ -80,7 +72,7 @@ public class MenuPanelTests
         using (new GameRun())
         {
             Player.EndlessState[Player.curEndlessTaskID] = 2;
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.Return);
             EndlessPanel endless = Page<EndlessPanel>();
             Click(endless, "TaskBoard/GainGrid/GainRewBtn");
             Assert.Equal(3, Player.EndlessState[Player.curEndlessTaskID]);
@@ -95,11 +87,11 @@ public class MenuPanelTests
         using (GameRun run = new GameRun())
         {
             Player.AllAdd(ROLE_ID, 1);
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.Return);
             Click(Page<EndlessPanel>(), "CharaBtn");
             Assert.Contains("CharacterPanel: CharacterPanel(finger=Item1101)", FrameLoop.Dump());
-            Press(KeyCode.RightArrow);
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.RightArrow);
+            GameRun.Press(KeyCode.Return);
             Assert.Equal(ROLE_ID, DataCenter.Instance.RoleDataHandle.curRoleID);
             Assert.True(Page<EndlessPanel>().pIsShow);
             Assert.Contains("Idle5101: Animator", FrameLoop.Dump());
@@ -117,8 +109,8 @@ public class MenuPanelTests
         using (GameRun run = new GameRun())
         {
             string file = Path.Combine(run.SaveFolder, "ActivityServer.txt");
-            Press(KeyCode.DownArrow, 5);
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.DownArrow, 5);
+            GameRun.Press(KeyCode.Return);
             ContactPanel contact = Page<ContactPanel>();
             InputField phone = contact.transform.Find("PhoneInputField").GetComponent<InputField>();
             using (new ActivityServer(SystemCaller.Instance.ActivityServer(), file))
@@ -126,7 +118,7 @@ public class MenuPanelTests
                 phone.text = "2391234567";
                 Click(contact, "Sure");
                 Assert.Contains("Text(\"请输入有效的手机号!\")", FrameLoop.Dump());
-                Press(KeyCode.Return);
+                GameRun.Press(KeyCode.Return);
 
                 phone.text = "13912345678";
                 Click(contact, "Sure");
@@ -135,7 +127,7 @@ public class MenuPanelTests
             }
             Assert.Equal("activity=GoldenEgg&phone=13912345678&name=&content=\n", File.ReadAllText(file));
 
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.Return);
             contact.transform.Find("PhoneInputField").GetComponent<InputField>().text = "13912345678";
             Click(contact, "Sure");
             StepUntil(() => Page<TipPanel>().pIsShow);

@@ -11,22 +11,14 @@ public class ShopTests
         get { return DataCenter.Instance.PlayerData; }
     }
 
-    private static void Press(KeyCode key, int times = 1)
-    {
-        for (int i = 0; i < times; i++)
-        {
-            GameRun.Press(key);
-        }
-    }
-
     // From the menu: Shop, then the given page's tab, then the first item on it.
     private static void OpenShopAtFirstItem(int pageRight)
     {
-        Press(KeyCode.DownArrow, 2);
-        Press(KeyCode.Return);
-        Press(KeyCode.RightArrow, pageRight);
-        Press(KeyCode.Return);
-        Press(KeyCode.DownArrow, 2);
+        GameRun.Press(KeyCode.DownArrow, 2);
+        GameRun.Press(KeyCode.Return);
+        GameRun.Press(KeyCode.RightArrow, pageRight);
+        GameRun.Press(KeyCode.Return);
+        GameRun.Press(KeyCode.DownArrow, 2);
     }
 
     [Fact]
@@ -36,7 +28,7 @@ public class ShopTests
         {
             OpenShopAtFirstItem(0);
             Assert.Contains("ShopPanel: ShopPanel(finger=GoodsItem11)", FrameLoop.Dump());
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.Return);
             Assert.Equal(800, Player.GoldNum);
             Assert.Equal(1, Player.PropDataInfo[BIGGER_ID]);
             Assert.Contains("Item10004: UIImageBoxDot", FrameLoop.Dump());
@@ -55,13 +47,13 @@ public class ShopTests
         {
             Player.MinusProp(PlayerData.GOLD_ID, 900);
             OpenShopAtFirstItem(0);
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.Return);
             Assert.Equal(100, Player.GoldNum);
             Assert.Equal(0, Player.PropDataInfo[BIGGER_ID]);
             Assert.Contains("Text(\"您的Gold不足，是否补充?\")", FrameLoop.Dump());
 
             // OK on the tip opens the package that the item names, a paid one.
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.Return);
             Assert.True(GameStateManager.Instance.pCurrentGS.GetUIPage<RolePackagePanel>().pIsShow);
         }
     }
@@ -73,12 +65,12 @@ public class ShopTests
         {
             OpenShopAtFirstItem(2);
             Assert.Contains("(finger=GoodsItem25)", FrameLoop.Dump());
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.Return);
             Assert.Equal(0, Player.Credit);
             try
             {
                 PayService.PaysForTests = true;
-                Press(KeyCode.Return);
+                GameRun.Press(KeyCode.Return);
             }
             finally
             {
@@ -97,7 +89,7 @@ public class ShopTests
             UIManager.Instance.GiftClick(207, isTaken => taken = isTaken);
             FreePackagePanel panel = GameStateManager.Instance.pCurrentGS.GetUIPage<FreePackagePanel>();
             Assert.True(panel.pIsShow);
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.Return);
             Assert.Equal(1200, Player.GoldNum);
             Assert.True(taken);
             FrameLoop.Run(1.1f);
@@ -112,8 +104,8 @@ public class ShopTests
         {
             bool? taken = null;
             UIManager.Instance.GiftClick(208, isTaken => taken = isTaken);
-            Press(KeyCode.Return);
-            Press(KeyCode.Escape);
+            GameRun.Press(KeyCode.Return);
+            GameRun.Press(KeyCode.Escape);
             Assert.False(taken);
             Assert.Equal(1000, Player.GoldNum);
 
@@ -121,7 +113,7 @@ public class ShopTests
             try
             {
                 PayService.PaysForTests = true;
-                Press(KeyCode.Return);
+                GameRun.Press(KeyCode.Return);
                 FrameLoop.Step();
             }
             finally

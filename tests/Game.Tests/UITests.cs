@@ -8,34 +8,26 @@ public class UITests
         get { return GameStateManager.Instance.pCurrentGS; }
     }
 
-    private static void Press(KeyCode key, int times = 1)
-    {
-        for (int i = 0; i < times; i++)
-        {
-            GameRun.Press(key);
-        }
-    }
-
     [Fact]
     public void ArrowsWalkTheMenuWithinItsEdgesOkOpensSettingsAndKeysReachTheTopPageOnly()
     {
         using (new GameRun())
         {
             Assert.Contains("NewMainPanel: NewMainPanel(finger=EndlessBtn)", FrameLoop.Dump());
-            Press(KeyCode.UpArrow);
+            GameRun.Press(KeyCode.UpArrow);
             Assert.Contains("(finger=EndlessBtn)", FrameLoop.Dump());
-            Press(KeyCode.DownArrow, 8);
+            GameRun.Press(KeyCode.DownArrow, 8);
             Assert.Contains("(finger=SettingBtn)", FrameLoop.Dump());
 
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.Return);
             SettingPanel settings = State.GetUIPage<SettingPanel>();
             Assert.True(settings.gameObject.activeSelf);
-            Press(KeyCode.DownArrow);
+            GameRun.Press(KeyCode.DownArrow);
             string screen = FrameLoop.Dump();
             Assert.Contains("SettingPanel: SettingPanel(finger=ToggleItem1)", screen);
             Assert.Contains("NewMainPanel: NewMainPanel(finger=SettingBtn)", screen);
 
-            Press(KeyCode.Escape);
+            GameRun.Press(KeyCode.Escape);
             Assert.False(settings.gameObject.activeSelf);
             Assert.True(State.GetUIPage<NewMainPanel>().gameObject.activeSelf);
         }
@@ -67,17 +59,17 @@ public class UITests
         using (GameRun run = new GameRun())
         {
             Assert.True(AudioManager.Instance.IsAudioPlaying("UI_main"));
-            Press(KeyCode.DownArrow, 7);
-            Press(KeyCode.Return);
-            Press(KeyCode.DownArrow);
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.DownArrow, 7);
+            GameRun.Press(KeyCode.Return);
+            GameRun.Press(KeyCode.DownArrow);
+            GameRun.Press(KeyCode.Return);
             Assert.Contains("ToggleItem1: UIButtonToggleDot(off)", FrameLoop.Dump());
             Assert.False(AudioManager.Instance.IsAudioPlaying("UI_main"));
 
             run.Restart();
             Assert.False(AudioManager.Instance.IsAudioPlaying("UI_main"));
-            Press(KeyCode.DownArrow, 7);
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.DownArrow, 7);
+            GameRun.Press(KeyCode.Return);
             Assert.Contains("ToggleItem1: UIButtonToggleDot(off)", FrameLoop.Dump());
             Assert.Contains("ToggleItem2: UIButtonToggleDot(on)", FrameLoop.Dump());
         }
@@ -91,17 +83,17 @@ public class UITests
             string called = "";
             UIManager.Instance.ShowTip(go => called += "sure", go => called += "cancel", EnumDataDef.TipType.BuyCancel, "more gold?");
             Assert.Contains("Msg: UIText, Text(\"more gold?\")", FrameLoop.Dump());
-            Press(KeyCode.RightArrow);
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.RightArrow);
+            GameRun.Press(KeyCode.Return);
             Assert.Equal("cancel", called);
             Assert.False(State.GetUIPage<TipPanel>().gameObject.activeSelf);
 
             // A confirm tip has OK alone; Back still cancels.
             UIManager.Instance.ShowTip(go => called += "+sure", go => called += "+cancel", EnumDataDef.TipType.Confirm, "done");
-            Press(KeyCode.RightArrow);
-            Press(KeyCode.Return);
+            GameRun.Press(KeyCode.RightArrow);
+            GameRun.Press(KeyCode.Return);
             UIManager.Instance.ShowTip(go => called += "+sure", go => called += "+cancel", EnumDataDef.TipType.Confirm, "done");
-            Press(KeyCode.Escape);
+            GameRun.Press(KeyCode.Escape);
             Assert.Equal("cancel+sure+cancel", called);
         }
     }
