@@ -180,6 +180,21 @@ public class AnimBaseController : IFSM
         AnimStatePile &= ~(1 << id);
     }
 
+    public void AnimStateAdd(EnumDataDef.AnimState state)
+    {
+        AnimStateAdd((int)state);
+    }
+
+    public bool AnimStateCheck(EnumDataDef.AnimState state)
+    {
+        return AnimStateCheck((int)state);
+    }
+
+    public void AnimStateMin(EnumDataDef.AnimState state)
+    {
+        AnimStateMin((int)state);
+    }
+
     public virtual void Execute(float deltaTime)
     {
         UpdateHandler(deltaTime);

@@ -1,6 +1,37 @@
+using System.Collections.Generic;
+
 /// <summary>
-/// 无尽模式状态: the endless run.
+/// 无尽模式状态: the endless run: the road goes on until the role is lost.
 /// </summary>
-public class GSEndless : IBaseGameState
+public class GSEndless : GSGame
 {
+    public override EGameState pGameState
+    {
+        get
+        {
+            return EGameState.GSEndless;
+        }
+    }
+
+    public override EGameMode pGameMode
+    {
+        get
+        {
+            return EGameMode.Endless;
+        }
+    }
+
+    protected override CreateSectionManager pRoad
+    {
+        get
+        {
+            return CreateEndlessSectionManager.Instance;
+        }
+    }
+
+    public override void Enter()
+    {
+        pRoad.Build(new List<int> { SectionData.Instance.IDList[0] });
+        StartRun(0, 0);
+    }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// 游戏命令
@@ -41,5 +42,14 @@ public static class GameCommand
 
         // The player's data is read last: a new player's defaults come from the tables.
         DataCenter.Instance.LoadConfigData();
+    }
+
+    /// <summary>
+    /// What one prop of that id brings: its score to the run, and the prop itself.
+    /// </summary>
+    public static void AddValueByPropID(int propId)
+    {
+        GameData.Instance.AddScore(ConfigDataT<PropData>.dataMap[propId].getScore);
+        PropManager.Instance.PropDetailItem(new PropTotalInfo(propId, Vector3.zero, 1, EnumDataDef.GameOtherInfo.BarInfo));
     }
 }

@@ -7,6 +7,10 @@ public class GameGlobalData
 
     public float flySprintHeight { get; set; }
     public float flySprintSpeed { get; set; }
+    /// <summary>
+    /// How fast a role runs on the road.
+    /// </summary>
+    public float runSpeed { get; set; }
     public float magicwandPropScoperadius { get; set; }
     public int openRebornUITm { get; set; }
     public string skillPropAddString { get; set; }

@@ -12,6 +12,22 @@ public class IBaseGameState
 
     private Dictionary<Type, UIBoxBase> mUIPages = new Dictionary<Type, UIBoxBase>();
 
+    public virtual EGameState pGameState
+    {
+        get
+        {
+            return EGameState.GSMain;
+        }
+    }
+
+    public virtual EGameMode pGameMode
+    {
+        get
+        {
+            return EGameMode.NormalGame;
+        }
+    }
+
     public virtual void Enter()
     {
     }

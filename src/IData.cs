@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public class IData
 {
-    protected List<int> IDList = new List<int>();
+    public List<int> IDList = new List<int>();
 
     private Dictionary<int, Dictionary<string, string>> mCells = new Dictionary<int, Dictionary<string, string>>();
 

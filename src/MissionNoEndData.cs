@@ -9,6 +9,10 @@ public class MissionNoEndData : ConfigDataT<MissionNoEndData>
     public int order { get; set; }
     public string missionIcon { get; set; }
     public string missionContent { get; set; }
+    /// <summary>
+    /// What the task counts (EnumDataDef.EndlessTaskType).
+    /// </summary>
+    public int taskType { get; set; }
     public int parameter { get; set; }
     public int rewardType { get; set; }
     public int rewardValue { get; set; }

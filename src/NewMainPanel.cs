@@ -46,6 +46,17 @@ public class NewMainPanel : UIBoxBase
                 Hide();
                 OpenPage<EndlessPanel>();
                 break;
+            case "PassBtn":
+                Hide();
+                if (SingletonNoMono<SystemCaller>.Instance.PublishMentGame() == 1)
+                {
+                    OpenPage<RushModPanel>();
+                }
+                else
+                {
+                    OpenPage<PassSelectPanel>();
+                }
+                break;
             case "ShopBtn":
                 OpenPage<ShopPanel>((int)EnumDataDef.ShopPage.Physic);
                 break;

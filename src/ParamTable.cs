@@ -23,6 +23,16 @@ public class ParamTable
         mParams[name] = value;
     }
 
+    public void SetInt32(string name, int value)
+    {
+        mParams[name] = value;
+    }
+
+    public void SetVector3(string name, Vector3 value)
+    {
+        mParams[name] = value;
+    }
+
     public float GetFloat(string name)
     {
         return Get<float>(name);
@@ -36,6 +46,16 @@ public class ParamTable
     public bool GetBool(string name)
     {
         return Get<bool>(name);
+    }
+
+    public int GetInt32(string name)
+    {
+        return Get<int>(name);
+    }
+
+    public Vector3 GetVector3(string name)
+    {
+        return Get<Vector3>(name);
     }
 
     private T Get<T>(string name)

@@ -124,7 +124,7 @@ public class Role : Entity
         UnityEngine.AnimationClip[] clips = RoleAnimator.runtimeAnimatorController.animationClips;
         foreach (UnityEngine.AnimationClip clip in clips)
         {
-            if (AnimationDef.GetAnimationType(clip.name) == EnumDataDef.AnimState.Idle)
+            if (AnimationDef.GetAnimationType(clip.name) == (int)EnumDataDef.AnimState.Idle)
             {
                 continue;
             }

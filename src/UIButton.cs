@@ -19,6 +19,18 @@ public class UIButton : UIElement, IPointerClickHandler
         }
     }
 
+    /// <summary>
+    /// The button's tweens play its showing.
+    /// </summary>
+    public void PlayShowAnimation()
+    {
+        UGUI.PlayTween tween = GetComponent<UGUI.PlayTween>();
+        if (tween != null)
+        {
+            tween.Play(true);
+        }
+    }
+
     public void OnBindEventClick(VoidDelegate callback)
     {
         onClick = callback;

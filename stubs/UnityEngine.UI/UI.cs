@@ -8,6 +8,7 @@ namespace UnityEngine.UI
         public Sprite overrideSprite;
         public Color color = Color.white;
         public Material material;
+        public float fillAmount = 1f;
 
         public void SetNativeSize()
         {

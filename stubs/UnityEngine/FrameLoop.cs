@@ -126,7 +126,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>One frame: Start, FixedUpdate, triggers, Update, coroutines and Invoke, LateUpdate, end-of-frame coroutines, destroys.</summary>
+        /// <summary>One frame: Start, FixedUpdate and triggers, Update, coroutines and Invoke, animators, LateUpdate, end-of-frame coroutines, destroys.</summary>
         public static void Step()
         {
             Time.Advance(FixedStep);
@@ -146,6 +146,7 @@ namespace UnityEngine
             {
                 sFixedTime -= FixedStep;
                 Send("FixedUpdate");
+                Physics.Simulate();
             }
 
             Send("Update");
@@ -157,6 +158,7 @@ namespace UnityEngine
                     mb.RunInvokes();
                 }
             }
+            Animator.UpdateAll(Time.deltaTime);
             Send("LateUpdate");
             foreach (MonoBehaviour mb in sBehaviours.ToArray())
             {
@@ -213,7 +215,7 @@ namespace UnityEngine
             Input.Reset();
         }
 
-        /// <summary>The active scene tree, one object a line with its components and texts.</summary>
+        /// <summary>The active scene tree, one object a line with its world position (where it has moved from its parent), components and texts.</summary>
         public static string Dump()
         {
             StringBuilder sb = new StringBuilder();
@@ -230,6 +232,10 @@ namespace UnityEngine
         private static void Dump(GameObject go, int depth, StringBuilder sb)
         {
             sb.Append(' ', depth * 2).Append(go.name);
+            if (go.transform.localPosition.sqrMagnitude > 0f)
+            {
+                sb.Append(" @").Append(go.transform.position);
+            }
             List<string> parts = new List<string>();
             foreach (Component c in go.Components)
             {

@@ -20,6 +20,16 @@ namespace UnityEngine
             return a > b ? a : b;
         }
 
+        public static float Max(float a, float b)
+        {
+            return a > b ? a : b;
+        }
+
+        public static int Min(int a, int b)
+        {
+            return a < b ? a : b;
+        }
+
         public static float Clamp01(float value)
         {
             return Clamp(value, 0f, 1f);

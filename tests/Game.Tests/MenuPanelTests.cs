@@ -94,7 +94,7 @@ public class MenuPanelTests
             GameRun.Press(KeyCode.Return);
             Assert.Equal(ROLE_ID, DataCenter.Instance.RoleDataHandle.curRoleID);
             Assert.True(Page<EndlessPanel>().pIsShow);
-            Assert.Contains("Idle5101: Animator", FrameLoop.Dump());
+            Assert.Contains("Idle5101", FrameLoop.Dump());
 
             Click(Page<EndlessPanel>(), "BackBtn");
             Assert.True(Page<NewMainPanel>().pIsShow);

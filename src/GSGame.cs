@@ -1,0 +1,90 @@
+using UnityEngine;
+
+/// <summary>
+/// 关卡状态: a pass. Its sections make the road; the player's role stands there through the
+/// camera's opening, then runs with the player's pet beside it. Reaching the road's end wins the
+/// pass; the end panels lead back to GSMain.
+/// </summary>
+public class GSGame : IBaseGameState
+{
+    private const float OPENNING_TIME = 2f;
+
+    private float mOpenningTime;
+
+    public override EGameState pGameState
+    {
+        get
+        {
+            return EGameState.GSGame;
+        }
+    }
+
+    protected virtual CreateSectionManager pRoad
+    {
+        get
+        {
+            return CreateSectionManager.Instance;
+        }
+    }
+
+    public override void Enter()
+    {
+        base.Enter();
+        PassData pass = ConfigDataT<PassData>.dataMap[DataCenter.Instance.PassData.curGamePass];
+        pRoad.Build(pass.sections);
+        StartRun(pass.gameMode, pass.goal);
+    }
+
+    /// <summary>
+    /// The role on the road at the start, the camera's opening, the HUD and the run's music.
+    /// </summary>
+    protected void StartRun(int gameMode, int goal)
+    {
+        Role role = RoleService.Instance.CreateRunningRole(DataCenter.Instance.RoleDataHandle.curRoleID, GameShowUnit.Default_Game_ShowPos);
+        GameData.Instance.Reset(role.transform, gameMode);
+        PetService.Instance.CreateRunningPet(DataCenter.Instance.PetDataHandle.curPetId, role.GetPos());
+        role.AnimController.ChangeStateAnim(role.AnimController.AnimationDic["BornFSM"]);
+        CameraManager.Instance.pMainCamera.SetLogic(new CL_Openning());
+        mOpenningTime = OPENNING_TIME;
+        GamePanel hud = CreateAndGetUIPage<GamePanel>(new int[] { gameMode, goal });
+        if (hud != null)
+        {
+            hud.Show();
+        }
+        AudioManager.Instance.PlayAudio("UI_battle", DataCenter.Instance.PlayerData.UICameraTrans, true, true, EnumDataDef.AudioType.BgMusic);
+    }
+
+    public override void Update(float deltaTime)
+    {
+        base.Update(deltaTime);
+        Role role = RoleService.Instance.GetRunningRole();
+        if (mOpenningTime > 0f)
+        {
+            mOpenningTime -= deltaTime;
+            if (mOpenningTime <= 0f)
+            {
+                CameraManager.Instance.pMainCamera.SetLogic(new CL_NormalGame());
+                role.SetMaxSpeed(SingletonNoMono<GameGlobalData>.Instance.runSpeed);
+                role.StartRun();
+            }
+        }
+        PetService.Instance.Update(deltaTime);
+        pRoad.Update(deltaTime);
+        GameData data = GameData.Instance;
+        if (pGameState == EGameState.GSGame && !data.IsWin && !data.IsLose && role.GetPos().x >= pRoad.pEndX)
+        {
+            data.IsWin = true;
+            role.Win();
+        }
+    }
+
+    public override void Exit()
+    {
+        PetService.Instance.ReleaseRunningPet();
+        RoleService.Instance.ReleaseRunningRole();
+        pRoad.Release();
+        CameraManager.Instance.pMainCamera.SetLogic(null);
+        AudioManager.Instance.StopBackground();
+        base.Exit();
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// 技能消耗: what a skill button spends.
+/// </summary>
+public enum SkillElementConsume
+{
+    WhatIsThis,
+    ConsumeGold,
+    ConsumeDiamond,
+}
