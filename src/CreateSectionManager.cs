@@ -13,6 +13,9 @@ public class CreateSectionManager
     private const int GROUND_LAYER = 13;
     private const float DEAD_DEPTH = 6f;
     private const float EMPTY_LENGTH = 10f;
+    // A safe place behind the role counts as this much farther than one ahead.
+    private const float BEHIND = 1000f;
+    private const float SAFE_HEIGHT = 1.5f;
 
     private static readonly CreateSectionManager mInstance = new CreateSectionManager();
 
@@ -71,7 +74,8 @@ public class CreateSectionManager
     }
 
     /// <summary>
-    /// A place on the top of the road piece nearest the role, a step in from its edges.
+    /// A place above the road piece nearest ahead of the role (or behind it, when none is ahead), a
+    /// step in from its edges, for the role to come down on.
     /// </summary>
     public Vector3 GetNearestSafeRebornPointPos(Transform role)
     {
@@ -87,10 +91,11 @@ public class CreateSectionManager
                     continue;
                 }
                 float x = Mathf.Clamp(role.position.x, b.center.x - b.extents.x + 1f, b.center.x + b.extents.x - 1f);
-                if (Misc.Abs(x - role.position.x) < nearest)
+                float away = x >= role.position.x ? x - role.position.x : BEHIND + role.position.x - x;
+                if (away < nearest)
                 {
-                    nearest = Misc.Abs(x - role.position.x);
-                    safe = new Vector3(x, b.center.y + b.extents.y, b.center.z);
+                    nearest = away;
+                    safe = new Vector3(x, b.center.y + b.extents.y + SAFE_HEIGHT, b.center.z);
                 }
             }
         }

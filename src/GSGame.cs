@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class GSGame : IBaseGameState
 {
-    private const float OPENNING_TIME = 2f;
+    private const float OPENNING_TIME = 1.5f;
 
     private float mOpenningTime;
 
