@@ -233,7 +233,7 @@ public class AnimBaseController : IFSM
         if (beHit)
         {
             // A shield absorbs exactly one hit: it is cancelled and no HP is lost.
-            if (IsShield == true)
+            if (GameData.Instance.IsShield)
             {
                 RoleService.Instance.GetRunningRole().CancelShield();
             }

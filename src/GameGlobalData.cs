@@ -12,6 +12,10 @@ public class GameGlobalData
     /// </summary>
     public float runSpeed { get; set; }
     public float magicwandPropScoperadius { get; set; }
+    /// <summary>
+    /// How near a prop must be for the magnet to take it.
+    /// </summary>
+    public float magnetRadius { get; set; }
     public int openRebornUITm { get; set; }
     public string skillPropAddString { get; set; }
     public int useGameInsidePackage { get; set; }

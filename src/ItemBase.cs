@@ -5,7 +5,8 @@ using UnityEngine;
 /// <summary>
 /// 物件基类: what lies on the road: props, obstacles and monsters. The section's MonsterManager
 /// updates each item every frame and hands it the role's offset from it (GetItem); within reach
-/// of the role it is touched, and a prop taken so adds to the run and the player's props.
+/// of the role (or of its magnet, for a prop) it is touched, and a prop taken so adds to the run
+/// and the player's props.
 /// Recycle returns it to its pool.
 /// </summary>
 public class ItemBase : MonoBehaviour
@@ -60,7 +61,9 @@ public class ItemBase : MonoBehaviour
     public void GetItem(Vector3 deltaDis)
     {
         OnGetItem(deltaDis);
-        if (mIsActive && Misc.Abs(deltaDis.x) <= REACH_X && Misc.Abs(deltaDis.y) <= REACH_Y)
+        float magnet = SingletonNoMono<GameGlobalData>.Instance.magnetRadius;
+        bool isPulled = mItemType == EItemType.Prop && GameData.Instance.MagnetTime > 0f && deltaDis.sqrMagnitude <= magnet * magnet;
+        if (mIsActive && (isPulled || Misc.Abs(deltaDis.x) <= REACH_X && Misc.Abs(deltaDis.y) <= REACH_Y))
         {
             OnGetItem(deltaDis.sqrMagnitude);
             if (mItemType == EItemType.Prop && !mIsActive)

@@ -215,7 +215,7 @@ public class MainRoleAnimController : AnimBaseController
         else
         {
 
-            // During a dash no gravity is applied, and vertical speed is zeroed once the parent
+            // During a dash no gravity is applied, and vertical speed is zeroed once the role
             // reaches flySprintHeight.
             if (!AnimStateCheck((int)EnumDataDef.AnimState.Dash))
             {
@@ -243,7 +243,7 @@ public class MainRoleAnimController : AnimBaseController
                 // Velocity drops by (gravity + AddGravity) * deltaTime each frame.
                 moveDelta.y -= (ConfigDataT<RoleData>.dataMap[RoleId].gravity + AddGravity) * deltaTime;
             }
-            else if (PlayerRole.transform.parent.localPosition.y >= SingletonNoMono<GameGlobalData>.Instance.flySprintHeight)
+            else if (PlayerRole.transform.localPosition.y >= SingletonNoMono<GameGlobalData>.Instance.flySprintHeight)
             {
                 moveDelta.y = 0;
 
