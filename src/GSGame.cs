@@ -2,14 +2,31 @@ using UnityEngine;
 
 /// <summary>
 /// 关卡状态: a pass. Its sections make the road; the player's role stands there through the
-/// camera's opening, then runs with the player's pet beside it. Reaching the road's end wins the
-/// pass; the end panels lead back to GSMain.
+/// camera's opening, then runs with the player's pet beside it, the scenery behind. Reaching the
+/// road's end wins the pass; the end panels lead back to GSMain.
 /// </summary>
 public class GSGame : IBaseGameState
 {
     private const float OPENNING_TIME = 1.5f;
+    // The scene that a run plays in, and the scenery group behind its road.
+    private const string GAME_SCENE = "GameScreen";
+    private const string BACKGROUND_ID = "1";
 
     private float mOpenningTime;
+    private GameBackgroundControl mBackground = new GameBackgroundControl();
+    private bool mIsGuide;
+
+    public GSGame()
+    {
+    }
+
+    /// <summary>
+    /// The guided run shows the guide's prompts over the pass.
+    /// </summary>
+    public GSGame(bool isGuide)
+    {
+        mIsGuide = isGuide;
+    }
 
     public override EGameState pGameState
     {
@@ -46,12 +63,18 @@ public class GSGame : IBaseGameState
         role.AnimController.ChangeStateAnim(role.AnimController.AnimationDic["BornFSM"]);
         CameraManager.Instance.pMainCamera.SetLogic(new CL_Openning());
         mOpenningTime = OPENNING_TIME;
+        Application.loadedLevelName = GAME_SCENE;
+        mBackground.CreateBackground(BACKGROUND_ID);
         GamePanel hud = CreateAndGetUIPage<GamePanel>(new int[] { gameMode, goal });
         if (hud != null)
         {
             hud.Show();
         }
         AudioManager.Instance.PlayAudio("UI_battle", DataCenter.Instance.PlayerData.UICameraTrans, true, true, EnumDataDef.AudioType.BgMusic);
+        if (mIsGuide)
+        {
+            CreateAndGetUIPage<EXGuidePanel>().Show();
+        }
     }
 
     public override void Update(float deltaTime)
@@ -70,6 +93,7 @@ public class GSGame : IBaseGameState
         }
         PetService.Instance.Update(deltaTime);
         pRoad.Update(deltaTime);
+        mBackground.LateUpdate(deltaTime);
         GameData data = GameData.Instance;
         if (pGameState == EGameState.GSGame && !data.IsWin && !data.IsLose && role.GetPos().x >= pRoad.pEndX)
         {
@@ -85,6 +109,8 @@ public class GSGame : IBaseGameState
         pRoad.Release();
         CameraManager.Instance.pMainCamera.SetLogic(null);
         AudioManager.Instance.StopBackground();
+        mBackground.Destroy();
+        Application.loadedLevelName = null;
         base.Exit();
     }
 }

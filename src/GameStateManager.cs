@@ -23,10 +23,22 @@ public class GameStateManager : SystemBase
         }
     }
 
+    /// <summary>
+    /// A new player starts in the guided run of the first pass, where the build has the guide.
+    /// </summary>
     protected override void OnInit()
     {
         base.OnInit();
-        ChangeGS<GSMain>();
+        if (SingletonNoMono<SystemCaller>.Instance.NewHand_Function() == 1 && !EXGuideManager.Instance.IsAllFinish())
+        {
+            PassDataHandle passes = DataCenter.Instance.PassData;
+            passes.curGamePass = passes.curUnlockPass;
+            SwitchGS(new GSGame(true));
+        }
+        else
+        {
+            ChangeGS<GSMain>();
+        }
     }
 
     public void ChangeGS<T>() where T : IBaseGameState, new()

@@ -1,9 +1,10 @@
 /// <summary>
-/// 技能消耗: what a skill button spends.
+/// 技能消耗: the currency a skill button spends when no prop is held; a value is that currency's
+/// prop id, as SkillElement reads it.
 /// </summary>
 public enum SkillElementConsume
 {
     WhatIsThis,
-    ConsumeGold,
-    ConsumeDiamond,
+    ConsumeDiamond = PlayerData.DIAMOND_ID,
+    ConsumeGold = PlayerData.GOLD_ID,
 }

@@ -14,6 +14,12 @@ namespace UnityEngine
     public class MeshFilter : Component
     {
         public Mesh sharedMesh = new Mesh();
+
+        // Not in Unity: a prefab's way to give the placeholder mesh its size.
+        public Vector3 meshSize
+        {
+            set { sharedMesh.bounds = new Bounds(Vector3.zero, value); }
+        }
     }
 
     public class Mesh : Object

@@ -13,19 +13,23 @@ public sealed class GameRun : IDisposable
 {
     public readonly string SaveFolder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
 
-    public GameRun()
+    public GameRun(bool withGuide = false)
     {
         Application.SetPersistentDataPath(SaveFolder);
-        Restart();
+        Restart(withGuide);
     }
 
     /// <summary>
-    /// Starts the game again on the same saved data.
+    /// Starts the game again on the same saved data; from the menu unless the guide is asked for.
     /// </summary>
-    public void Restart()
+    public void Restart(bool withGuide = false)
     {
         FrameLoop.Reset();
         new GameObject("GameMain").AddComponent<GameMain>();
+        if (!withGuide && !(GameStateManager.Instance.pCurrentGS is GSMain))
+        {
+            GameStateManager.Instance.ChangeGS<GSMain>();
+        }
         FrameLoop.Step();
     }
 

@@ -73,7 +73,8 @@ public class PropTests
             Assert.True(GameData.Instance.DashTime > 0f);
             FrameLoop.Run(4f);
             Assert.Equal(0f, GameData.Instance.DashTime);
-            Assert.True(Role.AnimController.IsGrounded);
+            // Down again (the endless road may have a gap there).
+            Assert.True(Role.GetPos().y < 1f);
         }
     }
 

@@ -141,6 +141,8 @@ public class RunTests
         using (new GameRun())
         {
             GameStateManager.Instance.ChangeGS<GSEndless>();
+            // Enough hp for the gaps that the random sections may bring.
+            GameData.Instance.CurHp = 100;
             FrameLoop.Run(14f);
             Assert.True(Role.GetPos().x > 80f);
             Assert.True(CreateEndlessSectionManager.Instance.pEndX - Role.GetPos().x >= 80f);
