@@ -34,6 +34,16 @@ public sealed class GameRun : IDisposable
     }
 
     /// <summary>
+    /// From the menu into the first pass, through the pass list; the role runs from 1.5 s on.
+    /// </summary>
+    public static void StartPass()
+    {
+        Press(KeyCode.DownArrow);
+        Press(KeyCode.Return);
+        Press(KeyCode.Return);
+    }
+
+    /// <summary>
     /// The remote's key, down for one frame, as often as given.
     /// </summary>
     public static void Press(KeyCode key, int times = 1)

@@ -13,20 +13,12 @@ public class HudTests
         return GameStateManager.Instance.pCurrentGS.GetUIPage<T>();
     }
 
-    // From the menu into the first pass; the role runs from 1.5 s on.
-    private static void StartPass()
-    {
-        GameRun.Press(KeyCode.DownArrow);
-        GameRun.Press(KeyCode.Return);
-        GameRun.Press(KeyCode.Return);
-    }
-
     [Fact]
     public void TheHudShowsTheRunsScoreAndHp()
     {
         using (new GameRun())
         {
-            StartPass();
+            GameRun.StartPass();
             FrameLoop.Run(4f);
             Assert.Contains("Score: UIText, Text(\"30\")", FrameLoop.Dump());
             Role.TouchObstacle(true, 1);
@@ -40,7 +32,7 @@ public class HudTests
     {
         using (new GameRun())
         {
-            StartPass();
+            GameRun.StartPass();
             FrameLoop.Run(2f);
             GameRun.Press(KeyCode.Escape);
             Assert.True(Page<PausePanel>().pIsShow);
@@ -58,7 +50,7 @@ public class HudTests
     {
         using (new GameRun())
         {
-            StartPass();
+            GameRun.StartPass();
             FrameLoop.Run(2f);
             GameData.Instance.CurHp = 1;
             Role.SetPos(new Vector3(100f, 0.5f, 0f));
@@ -80,7 +72,7 @@ public class HudTests
     {
         using (GameRun run = new GameRun())
         {
-            StartPass();
+            GameRun.StartPass();
             FrameLoop.Run(2f);
             Role.SetPos(new Vector3(118f, 0f, 0f));
             FrameLoop.Run(4f);

@@ -8,20 +8,12 @@ public class PropTests
         get { return RoleService.Instance.GetRunningRole(); }
     }
 
-    // From the menu into the first pass; the role runs from 1.5 s on.
-    private static void StartPass()
-    {
-        GameRun.Press(KeyCode.DownArrow);
-        GameRun.Press(KeyCode.Return);
-        GameRun.Press(KeyCode.Return);
-    }
-
     [Fact]
     public void GoldTakenOnTheRoadCountsForTheRunAndThePlayerAndLeavesTheRoad()
     {
         using (new GameRun())
         {
-            StartPass();
+            GameRun.StartPass();
             FrameLoop.Run(4f);
             Assert.Equal(3, GameData.Instance.GainPropCtn[PlayerData.GOLD_ID]);
             Assert.Equal(1003, DataCenter.Instance.PlayerData.GoldNum);
@@ -34,7 +26,7 @@ public class PropTests
     {
         using (new GameRun())
         {
-            StartPass();
+            GameRun.StartPass();
             FrameLoop.Run(2f);
             Role.Shield();
             Role.TouchObstacle(true, 1);
@@ -50,7 +42,7 @@ public class PropTests
     {
         using (new GameRun())
         {
-            StartPass();
+            GameRun.StartPass();
             FrameLoop.Run(1f);
             Role.SetPos(new Vector3(47f, 0f, 0f));
             Role.Magnet(10005);
@@ -83,7 +75,7 @@ public class PropTests
     {
         using (new GameRun())
         {
-            StartPass();
+            GameRun.StartPass();
             Transform coin = SpawnManager.Instance.SpawnItem("Test", PlayerData.GOLD_ID);
             SpawnManager.Instance.DespawnItem(coin);
             Assert.Same(coin, SpawnManager.Instance.SpawnItem("Test", PlayerData.GOLD_ID));

@@ -32,20 +32,12 @@ public class RunTests
         return states;
     }
 
-    // From the menu into the first pass, through the pass list.
-    private static void StartPass()
-    {
-        GameRun.Press(KeyCode.DownArrow);
-        GameRun.Press(KeyCode.Return);
-        GameRun.Press(KeyCode.Return);
-    }
-
     [Fact]
     public void TheRoleStandsRunsJumpsOnceAndTwiceAndAttacksAsTheControllerFileLeadsIt()
     {
         using (new GameRun())
         {
-            StartPass();
+            GameRun.StartPass();
             Assert.IsType<GSGame>(GameStateManager.Instance.pCurrentGS);
             FrameLoop.Run(1f);
             Assert.True(Role.AnimController.IsGrounded);
@@ -92,7 +84,7 @@ public class RunTests
     {
         using (new GameRun())
         {
-            StartPass();
+            GameRun.StartPass();
             FrameLoop.Run(2f);
             // Into the gap of the third section's road (x 98 to 102).
             Role.SetPos(new Vector3(99f, 0.5f, 0f));
@@ -116,7 +108,7 @@ public class RunTests
     {
         using (new GameRun())
         {
-            StartPass();
+            GameRun.StartPass();
             Assert.Equal(120f, CreateSectionManager.Instance.pEndX, 1);
             Transform section2 = null;
             foreach (GameObject go in FrameLoop.SceneObjects())
