@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 游戏界面: the run's HUD: score, distance, hp and the goal's bar (the battle space's bar there),
-/// and the skill buttons: the props the player holds (bought with gold when none is held), or the
-/// changer role's skills. The remote plays as the guide's prompts teach: Right jumps, Left
+/// 游戏界面: the run's HUD: score, distance, gold taken, hp and the goal's bar (the battle space's
+/// bar there), and the skill buttons: the props the player holds (bought with gold when none is
+/// held), or the changer role's skills. The remote plays as the guide's prompts teach: Right jumps, Left
 /// attacks; Up and Down walk the skill buttons and OK uses one; Back pauses.
 /// </summary>
 public class GamePanel : UIBoxBase
@@ -14,6 +14,7 @@ public class GamePanel : UIBoxBase
 
     private UIText Score;
     private UIText Distance;
+    private UIText Gold;
     private UIText Hp;
     private GameBarElement GameBar;
     private BattleBarElement BattleBar;
@@ -28,6 +29,7 @@ public class GamePanel : UIBoxBase
         base.OnCreate();
         Score = GetElement<UIText>("Score");
         Distance = GetElement<UIText>("Distance");
+        Gold = GetElement<UIText>("Gold");
         Hp = GetElement<UIText>("Hp");
         GameBar = GetElement<GameBarElement>("GameBar");
         BattleBar = GetElement<BattleBarElement>("BattleBar");
@@ -94,6 +96,7 @@ public class GamePanel : UIBoxBase
         GameData data = GameData.Instance;
         Score.SetText(data.CurScore.ToString());
         Distance.SetText(data.Distance + "m");
+        Gold.SetText(data.GainPropCtn.GetValueOrDefault(PlayerData.GOLD_ID).ToString());
         HP_Refresh();
         if (GameBar.gameObject.activeSelf)
         {

@@ -21,6 +21,7 @@ public class HudTests
             GameRun.StartPass();
             FrameLoop.Run(4f);
             Assert.Contains("Score: UIText, Text(\"30\")", FrameLoop.Dump());
+            Assert.Contains("Gold: UIText, Text(\"3\")", FrameLoop.Dump());
             Role.TouchObstacle(true, 1);
             FrameLoop.Step();
             Assert.Contains("Hp: UIText, Text(\"2/3\")", FrameLoop.Dump());
