@@ -8,5 +8,6 @@ public class FireStabObs : ObstacleBase {
     }
 
     protected override void OnInit() {
+        AttachObstacle(new ML_FireInHole());
     }
 }

@@ -8,5 +8,6 @@ public class GroundStabObs : ObstacleBase {
     }
 
     protected override void OnInit() {
+        AttachObstacle(new ML_GroundStabObs());
     }
 }

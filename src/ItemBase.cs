@@ -7,7 +7,8 @@ using UnityEngine;
 /// updates each item every frame and hands it the role's offset from it (GetItem); within reach
 /// of the role (or of its magnet, for a prop) it is touched, and a prop taken so adds to the run
 /// and the player's props.
-/// Recycle returns it to its pool.
+/// Recycle returns it to its pool. An obstacle with a logic of its own (a trap, a 2D or 3D
+/// monster) binds it with AttachObstacle: the logic runs with the item and hears its triggers.
 /// </summary>
 public class ItemBase : MonoBehaviour
 {
@@ -24,6 +25,7 @@ public class ItemBase : MonoBehaviour
     [HideInInspector]
     public bool isUseAbsorbing;
     private bool mIsRecycled;
+    private ObstacleLogic mLogic;
 
     public bool pIsActive
     {
@@ -53,6 +55,10 @@ public class ItemBase : MonoBehaviour
     public void ItemUpdate(float deltaTime)
     {
         OnItemUpdate(deltaTime);
+        if (mLogic != null)
+        {
+            mLogic.Update(deltaTime);
+        }
     }
 
     /// <summary>
@@ -84,6 +90,10 @@ public class ItemBase : MonoBehaviour
         }
         mIsRecycled = true;
         OnRecycle();
+        if (mLogic != null)
+        {
+            mLogic.RecycleObject();
+        }
         mIsActive = false;
         SpawnManager.Instance.DespawnItem(transform);
     }
@@ -106,6 +116,26 @@ public class ItemBase : MonoBehaviour
 
     public virtual void UseAbsorbAnim(Transform target, float delay = 0, float SpeedTime = 0.6f)
     {
+    }
+
+    /// <summary>
+    /// Where ObstacleBase.AttachMonsterLogic's binding went: the obstacle's logic, started now.
+    /// </summary>
+    protected void AttachObstacle(ObstacleLogic logic)
+    {
+        mLogic = logic;
+        logic.AttachMonster((ObstacleBase)this);
+        logic.Init();
+    }
+
+    // The item's own collider and, through its Rigidbody, those of its children (a trap's
+    // "Collider" zone).
+    private void OnTriggerEnter(Collider other)
+    {
+        if (mLogic != null)
+        {
+            mLogic.OnTriggerEnter(gameObject, other);
+        }
     }
 
     private IEnumerator RecycleAfter(float delay)

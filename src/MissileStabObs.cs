@@ -16,6 +16,7 @@ public class MissileStabObs : TrapStabObsBase
     public Vector3 cameraDeltaPos = Vector3.zero;
 
     protected override void OnInit() {
+        AttachObstacle(new ML_MissileObs());
     }
 
     public  void TriggerDown(){       

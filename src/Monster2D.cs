@@ -12,6 +12,18 @@ public class Monster2D : ObstacleBase
 
     protected override void OnInit()
     {
+        switch (mLogicType)
+        {
+            case EMONSTER2D_LOGIC.Noob:
+                AttachObstacle(new ML_Noob());
+                break;
+            case EMONSTER2D_LOGIC.Move:
+                AttachObstacle(new ML_Move());
+                break;
+            case EMONSTER2D_LOGIC.TriggerMove:
+                AttachObstacle(new ML_TriggerMove());
+                break;
+        }
     }
 
     protected override void OnDead()

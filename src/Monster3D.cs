@@ -12,6 +12,18 @@ public class Monster3D : ObstacleBase
     protected override void OnInit()
     {
 
+        switch (mLogicType)
+        {
+            case EMONSTER3D_LOGIC.Noob:
+                AttachObstacle(new ML_3DNoob());
+                break;
+            case EMONSTER3D_LOGIC.Move:
+                AttachObstacle(new ML_3DMove());
+                break;
+            case EMONSTER3D_LOGIC.TriggerMove:
+                AttachObstacle(new ML_3DTriggerMove());
+                break;
+        }
     }
 
     protected override void OnDead()

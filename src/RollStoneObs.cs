@@ -20,6 +20,7 @@ public class RollStoneObs : TrapStabObsBase
    
     protected override void OnInit() {
         
+        AttachObstacle(new ML_RollStoneObs());
     }
 
     public override void PlayHittedEffect()

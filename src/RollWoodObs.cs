@@ -18,6 +18,7 @@ public class RollWoodObs : TrapStabObsBase
     public Vector3 cameraDeltaPos = Vector3.zero;
    
    protected override void OnInit() {
+        AttachObstacle(new ML_RollWoodObs());
     }    
 
     public override void BeAttack(int hpDecrease)

@@ -8,5 +8,6 @@ public class SmokeStabObs : ObstacleBase {
     }
 
     protected override void OnInit() {
+        AttachObstacle(new ML_SmokeStabObs());
     }
 }

@@ -1,5 +1,6 @@
-// Stand-in for UnityEngine.Physics, RaycastHit and Collision (Unity engine): raycasts and trigger
-// messages against the world boxes of the enabled colliders on active objects.
+// Stand-in for UnityEngine.Physics, RaycastHit, Collision and Rigidbody (Unity engine): raycasts and
+// trigger messages against the world boxes of the enabled colliders on active objects. A trigger
+// message goes to the collider's object and, as in Unity, to its Rigidbody's object above it.
 using System;
 using System.Collections.Generic;
 
@@ -89,7 +90,17 @@ namespace UnityEngine
 
         private static void Send(string message, Collider self, Collider other)
         {
-            foreach (Component c in self.gameObject.Components.ToArray())
+            Rigidbody body = self.GetComponentInParent<Rigidbody>();
+            if (body != null && body.gameObject != self.gameObject)
+            {
+                Send(message, body.gameObject, other);
+            }
+            Send(message, self.gameObject, other);
+        }
+
+        private static void Send(string message, GameObject self, Collider other)
+        {
+            foreach (Component c in self.Components.ToArray())
             {
                 MonoBehaviour mb = c as MonoBehaviour;
                 if (mb != null && mb.mLive && mb.enabled)
@@ -129,5 +140,11 @@ namespace UnityEngine
 
     public class Collision
     {
+    }
+
+    // Only gathers the colliders below it for their trigger messages; it does not move.
+    public class Rigidbody : Component
+    {
+        public bool isKinematic;
     }
 }
