@@ -119,6 +119,8 @@ public class AnimBaseController : IFSM
         AtkEffectList = new List<EffectItem>();
         AnimationDic = new Dictionary<string, AnimationBase>();
         AnimationDic.Add("Attack1FSM", new Attack1FSM());
+        AnimationDic.Add("Attack2FSM", new Attack2FSM());
+        AnimationDic.Add("Attack3FSM", new Attack3FSM());
         AnimationDic.Add("BehitFSM", new BehitFSM());
         AnimationDic.Add("BornFSM", new BornFSM());
         AnimationDic.Add("Drop1FSM", new Drop1FSM());
