@@ -16,8 +16,8 @@ public class BattleSpaceProp : PropsBase
         if (mIsActive == true)
         {
             // Base is not called, so this pickup gives no score and is not recycled. The level id
-            // is stored in every mode; only NormalGame saves a reset point one unit up and
-            // switches state.
+            // is stored in every mode; a pass or the endless run saves a reset point one unit up
+            // and switches state.
             CreateBattleSpaceManager.Instance.pLevelID = BattleSpaceId;
             IBaseGameState currentGameState = GameStateManager.Instance.pCurrentGS;
             EGameMode currentGameMode = currentGameState.pGameMode;
@@ -26,6 +26,10 @@ public class BattleSpaceProp : PropsBase
                 case EGameMode.NormalGame:
                     CreateSectionManager.Instance.pBattleSpaceResetPoint = transform.position + Vector3.up;
                     GameStateManager.Instance.SwitchGS(new GSG2B());
+                    break;
+                case EGameMode.Endless:
+                    CreateEndlessSectionManager.Instance.pBattleSpaceResetPoint = transform.position + Vector3.up;
+                    GameStateManager.Instance.SwitchGS(new GSE2B());
                     break;
                 default:
                     break;

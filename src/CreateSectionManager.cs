@@ -21,7 +21,7 @@ public class CreateSectionManager
 
     protected readonly List<SectionUnit> mSections = new List<SectionUnit>();
     private readonly MonsterManager mMonsterManager = new MonsterManager();
-    private Transform mRoot;
+    protected Transform mRoot;
 
     public static CreateSectionManager Instance
     {

@@ -19,6 +19,11 @@ public class GSGame : IBaseGameState
         }
     }
 
+    /// <summary>
+    /// Set while the role is in the battle space: Exit keeps the run for the role's return.
+    /// </summary>
+    public bool pInBattleSpace { get; set; }
+
     protected virtual CreateSectionManager pRoad
     {
         get
@@ -80,6 +85,10 @@ public class GSGame : IBaseGameState
 
     public override void Exit()
     {
+        if (pInBattleSpace)
+        {
+            return;
+        }
         PetService.Instance.ReleaseRunningPet();
         RoleService.Instance.ReleaseRunningRole();
         pRoad.Release();

@@ -34,14 +34,27 @@ public class GameStateManager : SystemBase
         SwitchGS(new T());
     }
 
+    /// <summary>
+    /// The state left sees in its Exit which state comes next.
+    /// </summary>
     public void SwitchGS(IBaseGameState gs)
     {
-        if (mCurrentGS != null)
-        {
-            mCurrentGS.Exit();
-        }
+        ResumeGS(gs);
+        gs.Enter();
+    }
+
+    /// <summary>
+    /// Takes up again, without a new Enter, a state whose Exit kept what it had (the run, while the
+    /// role was in the battle space).
+    /// </summary>
+    public void ResumeGS(IBaseGameState gs)
+    {
+        IBaseGameState last = mCurrentGS;
         mCurrentGS = gs;
-        mCurrentGS.Enter();
+        if (last != null)
+        {
+            last.Exit();
+        }
     }
 
     protected override void OnSystemUpdate(float deltaTime)

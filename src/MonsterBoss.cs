@@ -201,7 +201,7 @@ public class MonsterBoss : ObstacleBase
     protected override void OnItemUpdate(float deltaTime)
     {
         base.OnItemUpdate(deltaTime);
-
+        mCurrentLogic.Update(deltaTime);
 
         // Offset is applied from the player's position every frame.
         Vector3 pos = RoleService.Instance.GetRunningRole().transform.position + mMovePos;
