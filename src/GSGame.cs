@@ -36,6 +36,11 @@ public class GSGame : IBaseGameState
         }
     }
 
+    /// <summary>
+    /// Set while the role is in the battle space: Exit keeps the run for the role's return.
+    /// </summary>
+    public bool pInBattleSpace { get; set; }
+
     protected virtual CreateSectionManager pRoad
     {
         get
@@ -104,6 +109,10 @@ public class GSGame : IBaseGameState
 
     public override void Exit()
     {
+        if (pInBattleSpace)
+        {
+            return;
+        }
         PetService.Instance.ReleaseRunningPet();
         RoleService.Instance.ReleaseRunningRole();
         pRoad.Release();
