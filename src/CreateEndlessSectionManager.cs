@@ -1,8 +1,10 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
 /// 无尽路段管理: the endless road: after its first section, sections picked at random from
-/// SectionData are added as the road runs out ahead of the role, and taken away far behind it.
+/// GameGlobalData.endlessSections are added as the road runs out ahead of the role, and taken
+/// away far behind it.
 /// </summary>
 public class CreateEndlessSectionManager : CreateSectionManager
 {
@@ -26,7 +28,8 @@ public class CreateEndlessSectionManager : CreateSectionManager
         {
             while (pEndX - role.GetPos().x < BUILD_AHEAD)
             {
-                AddSection(SectionData.Instance.IDList[RandomHelper.GetRandom(SectionData.Instance.IDList.Count)]);
+                List<int> sections = SingletonNoMono<GameGlobalData>.Instance.endlessSections;
+                AddSection(sections[RandomHelper.GetRandom(sections.Count)]);
             }
             while (mSections[0].mEndX < role.GetPos().x - KEEP_BEHIND)
             {

@@ -31,7 +31,7 @@ public class GSEndless : GSGame
 
     public override void Enter()
     {
-        pRoad.Build(new List<int> { SectionData.Instance.IDList[0] });
+        pRoad.Build(new List<int> { SingletonNoMono<GameGlobalData>.Instance.endlessSections[0] });
         StartRun(0, 0);
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// 全局配置: one record of settings, filled by GameCommand.GetGameGlobalData at start.
 /// </summary>
@@ -7,6 +9,10 @@ public class GameGlobalData
 
     public float flySprintHeight { get; set; }
     public float flySprintSpeed { get; set; }
+    /// <summary>
+    /// The sections that the endless road is made of, picked at random after the first.
+    /// </summary>
+    public List<int> endlessSections { get; set; }
     /// <summary>
     /// How fast a role runs on the road.
     /// </summary>

@@ -65,8 +65,7 @@ public class PropTests
             Assert.True(GameData.Instance.DashTime > 0f);
             FrameLoop.Run(4f);
             Assert.Equal(0f, GameData.Instance.DashTime);
-            // Down again (the endless road may have a gap there).
-            Assert.True(Role.GetPos().y < 1f);
+            Assert.True(Role.AnimController.IsGrounded);
         }
     }
 

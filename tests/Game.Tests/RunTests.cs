@@ -133,7 +133,7 @@ public class RunTests
         using (new GameRun())
         {
             GameStateManager.Instance.ChangeGS<GSEndless>();
-            // Enough hp for the gaps that the random sections may bring.
+            // Enough hp for the obstacles of the random sections.
             GameData.Instance.CurHp = 100;
             FrameLoop.Run(14f);
             Assert.True(Role.GetPos().x > 80f);
