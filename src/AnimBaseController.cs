@@ -92,9 +92,8 @@ public class AnimBaseController : IFSM
     #endregion
     #region 方法
     /// <summary>
-    /// Resets all per-run counters and rebuilds AnimationDic. Attack2FSM and Attack3FSM are not
-    /// added here, so Attack throws KeyNotFoundException on combo steps 2 and 3 unless a subclass
-    /// adds them.
+    /// Resets all per-run counters and rebuilds AnimationDic, the three attacks of the combo
+    /// included.
     /// </summary>
     public virtual void Enter()
     {
