@@ -6,17 +6,8 @@ using UnityEngine;
 /// them; OK (or a click) makes one the running role and returns to the page that opened this
 /// one, as Back does.
 /// </summary>
-public class CharacterPanel : UIBoxBase
+public class CharacterPanel : ItemRowPanel
 {
-    private GameObject ItemSample;
-
-    protected override void OnCreate()
-    {
-        base.OnCreate();
-        ItemSample = transform.Find("List/Item").gameObject;
-        RemoteFinger = GetElement<UIImage>("RemoteFinger");
-    }
-
     public override void SetStateData(object data, UIBoxBase box = null)
     {
         prePanel = box;
@@ -37,19 +28,6 @@ public class CharacterPanel : UIBoxBase
         RoleDataHandle roles = DataCenter.Instance.RoleDataHandle;
         roles.curRoleID = id;
         DataCenter.Instance.RoleDataHandle = roles;
-    }
-
-    protected override void OnShow()
-    {
-        base.OnShow();
-        RemoveDynamicElements();
-        InitRemoteMap();
-    }
-
-    protected override void OnHide()
-    {
-        base.OnHide();
-        RemoveDynamicElements();
     }
 
     protected override void InitRemoteMap()
@@ -87,18 +65,6 @@ public class CharacterPanel : UIBoxBase
         }
     }
 
-    protected override void OnUpdateLeftArrow()
-    {
-        base.OnUpdateLeftArrow();
-        OnLeftArrowMatrixControl();
-    }
-
-    protected override void OnUpdateRightArrow()
-    {
-        base.OnUpdateRightArrow();
-        OnRightArrowMatrixControl();
-    }
-
     protected override void OnUpdateSureArrow()
     {
         base.OnUpdateSureArrow();
@@ -109,15 +75,5 @@ public class CharacterPanel : UIBoxBase
     {
         base.OnUpdateBackArrow();
         Close();
-    }
-
-    protected override Vector3 RemotePosition()
-    {
-        return RemotePoint_Tf(CurrentItem());
-    }
-
-    private Transform CurrentItem()
-    {
-        return ItemSample.transform.parent.Find(RemoteMatrixDic[RemoteMatrixValue(CurRemoteV, CurRemoteH)]);
     }
 }

@@ -5,30 +5,8 @@ using UnityEngine;
 /// 关卡选择界面: the passes in a row with their stars, locked ones grey. Left and Right walk them,
 /// OK (or a click) starts an unlocked one, Back returns to the menu.
 /// </summary>
-public class PassSelectPanel : UIBoxBase
+public class PassSelectPanel : ItemRowPanel
 {
-    private GameObject ItemSample;
-
-    protected override void OnCreate()
-    {
-        base.OnCreate();
-        ItemSample = transform.Find("List/Item").gameObject;
-        RemoteFinger = GetElement<UIImage>("RemoteFinger");
-    }
-
-    protected override void OnShow()
-    {
-        base.OnShow();
-        RemoveDynamicElements();
-        InitRemoteMap();
-    }
-
-    protected override void OnHide()
-    {
-        base.OnHide();
-        RemoveDynamicElements();
-    }
-
     protected override void InitRemoteMap()
     {
         base.InitRemoteMap();
@@ -66,18 +44,6 @@ public class PassSelectPanel : UIBoxBase
         GameStateManager.Instance.ChangeGS<GSGame>();
     }
 
-    protected override void OnUpdateLeftArrow()
-    {
-        base.OnUpdateLeftArrow();
-        OnLeftArrowMatrixControl();
-    }
-
-    protected override void OnUpdateRightArrow()
-    {
-        base.OnUpdateRightArrow();
-        OnRightArrowMatrixControl();
-    }
-
     protected override void OnUpdateSureArrow()
     {
         base.OnUpdateSureArrow();
@@ -93,15 +59,5 @@ public class PassSelectPanel : UIBoxBase
         {
             menu.Show();
         }
-    }
-
-    protected override Vector3 RemotePosition()
-    {
-        return RemotePoint_Tf(CurrentItem());
-    }
-
-    private Transform CurrentItem()
-    {
-        return ItemSample.transform.parent.Find(RemoteMatrixDic[RemoteMatrixValue(CurRemoteV, CurRemoteH)]);
     }
 }

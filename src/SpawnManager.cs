@@ -33,9 +33,10 @@ public class SpawnManager : SystemBase
     public Transform SpawnItem(string tag, int id, int count = 1)
     {
         Transform item = Spawn(ITEM_POOL, ITEM_PATH + id);
-        if (item != null && item.GetComponent<ItemBase>() != null)
+        ItemBase itemBase = item != null ? item.GetComponent<ItemBase>() : null;
+        if (itemBase != null)
         {
-            item.GetComponent<ItemBase>().mId = id;
+            itemBase.mId = id;
         }
         return item;
     }
@@ -60,8 +61,12 @@ public class SpawnManager : SystemBase
 
     public Transform SpawnEffect(string effectId)
     {
-        string path = Resources.Load<GameObject>(EFFECT_PATH + effectId) != null ? EFFECT_PATH + effectId : EFFECT_PATH + DEFAULT_EFFECT;
-        Transform effect = Spawn(EFFECT_POOL, path);
+        GameObject prefab = Resources.Load<GameObject>(EFFECT_PATH + effectId);
+        if (prefab == null)
+        {
+            prefab = Resources.Load<GameObject>(EFFECT_PATH + DEFAULT_EFFECT);
+        }
+        Transform effect = PoolsManager.Instance.GetPoolByName(EFFECT_POOL).Spawn(prefab.transform);
         effect.gameObject.name = effectId;
         return effect;
     }
