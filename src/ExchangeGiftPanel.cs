@@ -95,7 +95,15 @@ public class ExchangeGiftPanel : UIBoxBase
 
     void BtnClick(GameObject go)
     {
-
+        if (go.name.Equals("CloseBtn"))
+        {
+            Hide();
+        }
+        else if (go.name.Equals("ExchangeUrlBtn"))
+        {
+            GetGiftProp(new System.Collections.Generic.KeyValuePair<int, int>(ExchangeData.Key, ExchangeData.Value));
+            Hide();
+        }
     }
 
     /// <summary>

@@ -137,6 +137,28 @@ public class MenuPanelTests
     }
 
     [Fact]
+    public void TheExchangeButtonCreditsTheGiftAndCloseCreditsNothing()
+    {
+        using (new GameRun())
+        {
+            GameRun.Press(KeyCode.DownArrow, 4);
+            GameRun.Press(KeyCode.Return);
+            Click(Page<ExchangeGiftPanel>(), "ExchangeUrlBtn");
+            Assert.Equal(1500, Player.GoldNum);
+            Assert.True(Page<GetPropPanel>().pIsShow);
+            Assert.False(Page<ExchangeGiftPanel>().pIsShow);
+
+            GameRun.Press(KeyCode.Return);
+            GameRun.Press(KeyCode.Return);
+            Click(Page<ExchangeGiftPanel>(), "CloseBtn");
+            Assert.Equal(1500, Player.GoldNum);
+            Assert.False(Page<ExchangeGiftPanel>().pIsShow);
+            GameRun.Press(KeyCode.DownArrow);
+            Assert.Contains("NewMainPanel(finger=ContactBtn)", FrameLoop.Dump());
+        }
+    }
+
+    [Fact]
     public void ActivityTabsKeepOneTabOfTheFirstFive()
     {
         ActivityGamePanel panel = new GameObject("ActivityGamePanel").AddComponent<ActivityGamePanel>();
