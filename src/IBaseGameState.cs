@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// 游戏状态基类: GameStateManager enters one state at a time. A state owns the pages it makes,
-/// and its Exit destroys them.
+/// and its Exit hides and destroys them.
 /// </summary>
 public class IBaseGameState
 {
@@ -34,6 +34,14 @@ public class IBaseGameState
 
     public virtual void Exit()
     {
+        // A page still shown is hidden first, so that its OnHide releases what its OnShow took.
+        foreach (UIBoxBase page in new List<UIBoxBase>(mUIPages.Values))
+        {
+            if (page != null)
+            {
+                page.Hide();
+            }
+        }
         foreach (UIBoxBase page in mUIPages.Values)
         {
             if (page != null)

@@ -82,6 +82,18 @@ public class MenuPanelTests
     }
 
     [Fact]
+    public void StartingTheEndlessRunReleasesTheEndlessPagesIdleModels()
+    {
+        using (new GameRun())
+        {
+            GameRun.Press(KeyCode.Return);
+            Assert.Contains("IdleStage", FrameLoop.Dump());
+            Click(Page<EndlessPanel>(), "StartBtn");
+            Assert.DoesNotContain("IdleStage", FrameLoop.Dump());
+        }
+    }
+
+    [Fact]
     public void ARoleChosenInCharacterPanelRunsFromNowOnAndBackLeadsToTheMenu()
     {
         using (GameRun run = new GameRun())
