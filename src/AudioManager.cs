@@ -79,9 +79,12 @@ public class AudioManager : SystemBase
 
     public void StopBackground()
     {
-        foreach (string audioId in mBackground.ToArray())
+        foreach (string audioId in new List<string>(mAudioItems.Keys))
         {
-            StopAudio(audioId);
+            if (mBackground.Contains(audioId) || !DataCenter.Instance.PlayerData.IsSoundOpen)
+            {
+                StopAudio(audioId);
+            }
         }
     }
 

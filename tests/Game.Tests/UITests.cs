@@ -76,6 +76,23 @@ public class UITests
     }
 
     [Fact]
+    public void SoundOffAfterMusicOffStopsTheLoopThatStoodForTheMusic()
+    {
+        using (new GameRun())
+        {
+            GameRun.Press(KeyCode.DownArrow, 7);
+            GameRun.Press(KeyCode.Return);
+            GameRun.Press(KeyCode.DownArrow);
+            GameRun.Press(KeyCode.Return);
+            Assert.True(AudioManager.Instance.IsAudioPlaying("UI_common_open"));
+            GameRun.Press(KeyCode.DownArrow);
+            GameRun.Press(KeyCode.Return);
+            Assert.Contains("ToggleItem2: UIButtonToggleDot(off)", FrameLoop.Dump());
+            Assert.DoesNotContain(" playing)", FrameLoop.Dump());
+        }
+    }
+
+    [Fact]
     public void ATipClosesOnOkOrBackAndCallsTheCallbackOfThatButton()
     {
         using (new GameRun())
