@@ -1083,6 +1083,11 @@ public class ShopPanel : UIBoxBase, IPurchase
                     OnBuyGoodsSuceess(47);
                     break;
                 }
+            case "GoodsItem48":
+                {
+                    OnBuyGoodsSuceess(48);
+                    break;
+                }
             case "GoodsItem50":
             {
                 OnBuyGoodsSuceess(50);
@@ -1256,6 +1261,12 @@ public class ShopPanel : UIBoxBase, IPurchase
             case "GoodsItem47":
                 {
                     GoodsItem item = GetItemTF(GoodsItemList, 47);
+                    fingerPos = RemotePoint_TfParentThi(item.gameObject.transform);
+                    break;
+                }
+            case "GoodsItem48":
+                {
+                    GoodsItem item = GetItemTF(GoodsItemList, 48);
                     fingerPos = RemotePoint_TfParentThi(item.gameObject.transform);
                     break;
                 }
