@@ -49,7 +49,7 @@ public class GSB2G : IBaseGameState
     public override void Exit()
     {
         base.Exit();
-        if (GameStateManager.Instance.pCurrentGS != mRun)
+        if (GameStateManager.Instance.pNextGS != mRun)
         {
             GSBattleSpace.EndRun(mRun);
         }

@@ -59,7 +59,7 @@ public class GSBattleSpace : IBaseGameState
     {
         base.Exit();
         CreateBattleSpaceManager.Instance.Release();
-        if (!(GameStateManager.Instance.pCurrentGS is GSB2G))
+        if (!(GameStateManager.Instance.pNextGS is GSB2G))
         {
             EndRun(mRun);
         }

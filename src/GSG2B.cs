@@ -42,7 +42,7 @@ public class GSG2B : IBaseGameState
     public override void Exit()
     {
         base.Exit();
-        if (!(GameStateManager.Instance.pCurrentGS is GSBattleSpace))
+        if (!(GameStateManager.Instance.pNextGS is GSBattleSpace))
         {
             CreateBattleSpaceManager.Instance.Release();
             GSBattleSpace.EndRun(mRun);

@@ -7,6 +7,8 @@ public class GameStateManager : SystemBase
 
     private IBaseGameState mCurrentGS;
 
+    private IBaseGameState mNextGS;
+
     public static GameStateManager Instance
     {
         get
@@ -20,6 +22,17 @@ public class GameStateManager : SystemBase
         get
         {
             return mCurrentGS;
+        }
+    }
+
+    /// <summary>
+    /// The state that comes next, read by the Exit of the state left, which is still the current one.
+    /// </summary>
+    public IBaseGameState pNextGS
+    {
+        get
+        {
+            return mNextGS;
         }
     }
 
@@ -47,7 +60,7 @@ public class GameStateManager : SystemBase
     }
 
     /// <summary>
-    /// The state left sees in its Exit which state comes next.
+    /// The state left sees in its Exit, as pNextGS, which state comes next.
     /// </summary>
     public void SwitchGS(IBaseGameState gs)
     {
@@ -61,12 +74,12 @@ public class GameStateManager : SystemBase
     /// </summary>
     public void ResumeGS(IBaseGameState gs)
     {
-        IBaseGameState last = mCurrentGS;
-        mCurrentGS = gs;
-        if (last != null)
+        mNextGS = gs;
+        if (mCurrentGS != null)
         {
-            last.Exit();
+            mCurrentGS.Exit();
         }
+        mCurrentGS = gs;
     }
 
     protected override void OnSystemUpdate(float deltaTime)

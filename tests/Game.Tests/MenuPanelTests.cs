@@ -90,6 +90,7 @@ public class MenuPanelTests
             Assert.Contains("IdleStage", FrameLoop.Dump());
             Click(Page<EndlessPanel>(), "StartBtn");
             Assert.DoesNotContain("IdleStage", FrameLoop.Dump());
+            Assert.Null(GameStateManager.Instance.pCurrentGS.GetUIPage<CommonPanel>());
         }
     }
 
