@@ -152,16 +152,17 @@ public class AnimatorCallBack : StateMachineBehaviour
         } else if (stateInfo.shortNameHash == AnimatorNameDefine.Rise1) {
 
         } else if (stateInfo.shortNameHash == AnimatorNameDefine.Peak1) {
-            // Peak and Drop states are marked on enter and cleared back to Normal here on exit.
-            role.SetCurAnimState(EnumDataDef.AnimState.Normal);
+            // Peak and Drop states are marked on enter and cleared back to Normal here on exit,
+            // unless the next state has already been entered and marked itself.
+            if (role.pCurAnimState == EnumDataDef.AnimState.Peak1) role.SetCurAnimState(EnumDataDef.AnimState.Normal);
         } else if (stateInfo.shortNameHash == AnimatorNameDefine.Drop1) {
-            role.SetCurAnimState(EnumDataDef.AnimState.Normal);
+            if (role.pCurAnimState == EnumDataDef.AnimState.Drop1) role.SetCurAnimState(EnumDataDef.AnimState.Normal);
         } else if (stateInfo.shortNameHash == AnimatorNameDefine.Rise2) {
 
         } else if (stateInfo.shortNameHash == AnimatorNameDefine.Peak2) {
-            role.SetCurAnimState(EnumDataDef.AnimState.Normal);
+            if (role.pCurAnimState == EnumDataDef.AnimState.Peak2) role.SetCurAnimState(EnumDataDef.AnimState.Normal);
         } else if (stateInfo.shortNameHash == AnimatorNameDefine.Drop2) {
-            role.SetCurAnimState(EnumDataDef.AnimState.Normal);
+            if (role.pCurAnimState == EnumDataDef.AnimState.Drop2) role.SetCurAnimState(EnumDataDef.AnimState.Normal);
         } else if (stateInfo.shortNameHash == AnimatorNameDefine.Drop2BackRoll) {
 
         } else if (stateInfo.shortNameHash == AnimatorNameDefine.Fly3) {

@@ -31,10 +31,10 @@ public class CL_Openning : CL_ScaneBase
         if (mAttachCamera != null)
         {
             mAttachCamera.pCamera.enabled = true;
-        }
 
-        mAttachCamera.pCamera.transform.position = new Vector3(GameShowUnit.Default_Game_ShowPos.x, 1.92f, -10f);
-        mAttachCamera.pCamera.transform.rotation = Quaternion.identity;
+            mAttachCamera.pCamera.transform.position = new Vector3(GameShowUnit.Default_Game_ShowPos.x, 1.92f, -10f);
+            mAttachCamera.pCamera.transform.rotation = Quaternion.identity;
+        }
     }
 
     protected override void OnDeactive()

@@ -94,9 +94,9 @@ public class EffectItem : MonoBehaviour
             mEffectTime = ParticleUtil.GetPSPlayTime(transform);
             if (Mathf.Approximately(mEffectTime, 0))
             {
-                // A zero duration ends here without StopEffect, so the item is not despawned and
-                // stays marked as playing.
-                yield break;
+                // A zero duration has nothing to wait for: the item is despawned a frame later,
+                // once PlayEffect has marked it as playing.
+                yield return null;
             }
         }
 

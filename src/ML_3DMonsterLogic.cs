@@ -119,14 +119,14 @@ public class ML_3DMonsterLogic:ObstacleLogic {
     }
    
     protected void PlayStand() {
-        // The state is set before the Run test below, so that test is always false and the
-        // stop-run clip never plays.
-        mCurrentState = EMonsterState.Stand;
+        // A running monster plays the stop-run clip first, so the Run test comes before the state
+        // becomes Stand.
         QueueMode queueMode = QueueMode.PlayNow;
         if (mCurrentState == EMonsterState.Run) {
             mAnimation.PlayQueued(AnimationCfg.StopRun, QueueMode.PlayNow); 
             queueMode = QueueMode.CompleteOthers;
         }
+        mCurrentState = EMonsterState.Stand;
             
         mAnimationState = mAnimation.PlayQueued(AnimationCfg.Stand, queueMode);
     }

@@ -119,6 +119,11 @@ public class ML_Noob : ObstacleLogic
     {
         base.OnRecycleObject();
 
+        if (null != NormalMaterial)
+        {
+            mRenderer.sharedMaterial = NormalMaterial.pMaterial;
+        }
+
         mStabState = EStabState.Attack;
     }
     #endregion

@@ -31,7 +31,9 @@ public class RollStoneObs : TrapStabObsBase
         if (RoleService.Instance.GetRunningRole().InvincibleTime > 0)
         {
             // Only with invincibility active is the stone removed when it hits; otherwise it keeps
-            // rolling.
+            // rolling. Its path and rolling sound end with it.
+            transform.DOKill();
+            AudioManager.Instance.StopAudio("item_rock");
             SpawnManager.Instance.DespawnItem(this.transform);
         }
     }
@@ -58,7 +60,7 @@ public class RollStoneObs : TrapStabObsBase
         Vector3 dirVector = transform.position - RoleService.Instance.GetRunningRole().transform.position;
         dirVector.y = dirVector.z = 0;
         dirVector.Normalize();
-        // The rolling sound loops until OnFinish or BeAttack stops it.
+        // The rolling sound loops until OnFinish, BeAttack or an invincible hit stops it.
         AudioManager.Instance.PlayAudio("item_rock",CameraManager.Instance.pMainCamera.pCamera.transform,true,true,EnumDataDef.AudioType.Sound,0f,1f);
         transform.DOPath(pathPoints, time, PathType.CatmullRom, PathMode.Full3D, 10, Color.red).SetLookAt(0f,dirVector).SetUpdate(UpdateType.Fixed).OnComplete(OnFinish);
     }

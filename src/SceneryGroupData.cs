@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -80,16 +81,16 @@ public class SceneryGroupData : IData
                 // id.
                 ics.id = int.Parse(ics.prefabName);
                 strPos = strContent0[1].Split('*');
-                Vector3 pos = new Vector3(float.Parse(strPos[0]), float.Parse(strPos[1]), float.Parse(strPos[2]));
+                Vector3 pos = new Vector3(float.Parse(strPos[0], CultureInfo.InvariantCulture), float.Parse(strPos[1], CultureInfo.InvariantCulture), float.Parse(strPos[2], CultureInfo.InvariantCulture));
                 ics.pos = pos;
                 strRotate = strContent0[2].Split('*');
                 // Components are taken in x, y, z, w order as written, with no normalisation.
-                Quaternion rot = new Quaternion(float.Parse(strRotate[0]), float.Parse(strRotate[1]), float.Parse(strRotate[2]), float.Parse(strRotate[3]));
+                Quaternion rot = new Quaternion(float.Parse(strRotate[0], CultureInfo.InvariantCulture), float.Parse(strRotate[1], CultureInfo.InvariantCulture), float.Parse(strRotate[2], CultureInfo.InvariantCulture), float.Parse(strRotate[3], CultureInfo.InvariantCulture));
                 ics.rotate = rot;
                 if (strContent0.Length >= 4)
                 {
                     strScale = strContent0[3].Split('*');
-                    Vector3 sca = new Vector3(float.Parse(strScale[0]), float.Parse(strScale[1]), float.Parse(strScale[2]));
+                    Vector3 sca = new Vector3(float.Parse(strScale[0], CultureInfo.InvariantCulture), float.Parse(strScale[1], CultureInfo.InvariantCulture), float.Parse(strScale[2], CultureInfo.InvariantCulture));
                     ics.scale = sca;
                 }
                 else

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -87,10 +88,10 @@ public class SectionData : IData
                 }
                 ics.prefabName = kv[1];
                 strPos = strContent0[1].Split('*');
-                Vector3 pos = new Vector3(float.Parse(strPos[0]), float.Parse(strPos[1]), float.Parse(strPos[2]));
+                Vector3 pos = new Vector3(float.Parse(strPos[0], CultureInfo.InvariantCulture), float.Parse(strPos[1], CultureInfo.InvariantCulture), float.Parse(strPos[2], CultureInfo.InvariantCulture));
                 ics.pos = pos;
                 strRotate = strContent0[2].Split('*');
-                Quaternion rot = new Quaternion(float.Parse(strRotate[0]), float.Parse(strRotate[1]), float.Parse(strRotate[2]), float.Parse(strRotate[3]));
+                Quaternion rot = new Quaternion(float.Parse(strRotate[0], CultureInfo.InvariantCulture), float.Parse(strRotate[1], CultureInfo.InvariantCulture), float.Parse(strRotate[2], CultureInfo.InvariantCulture), float.Parse(strRotate[3], CultureInfo.InvariantCulture));
                 ics.rotate = rot;
                 // A fourth field always gives a non-null offset list, empty when the field is
                 // blank.
@@ -120,7 +121,7 @@ public class SectionData : IData
 								continue;
 							}
                             ou.index = int.Parse(off[0]);
-                            ou.offset = new Vector3(float.Parse(off[1]), float.Parse(off[2]), float.Parse(off[3]));
+                            ou.offset = new Vector3(float.Parse(off[1], CultureInfo.InvariantCulture), float.Parse(off[2], CultureInfo.InvariantCulture), float.Parse(off[3], CultureInfo.InvariantCulture));
                             oulist.Add(ou);
                         }
                     }

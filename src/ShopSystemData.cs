@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// One goods line: item id and count.
@@ -45,7 +46,7 @@ public class ShopSystemData : IData {
     /// Throws if the Price cell is not a valid number.
     /// </summary>
     public float GetPrice(int Id) {
-        return float.Parse(GetProperty("Price", Id));
+        return float.Parse(GetProperty("Price", Id), CultureInfo.InvariantCulture);
     }
     public string GetPriceString(int Id)
     {

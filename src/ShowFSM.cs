@@ -14,6 +14,6 @@ public class ShowFSM : AnimationBase
     public override void Exit()
     {
         base.Exit();
-        BaseAnimator.SetTrigger("ShowTrigger");
+        BaseAnimator.ResetTrigger("ShowTrigger");
     }
 }

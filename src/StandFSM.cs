@@ -15,7 +15,7 @@ public class StandFSM : AnimationBase
     public override void Exit()
     {
         base.Exit();
-        BaseAnimator.SetTrigger("StandTrigger");
+        BaseAnimator.ResetTrigger("StandTrigger");
     }
 
 }

@@ -15,6 +15,6 @@ public class StandUpFSM : AnimationBase
     public override void Exit()
     {
         base.Exit();
-        BaseAnimator.SetTrigger("StandUpTrigger");
+        BaseAnimator.ResetTrigger("StandUpTrigger");
     }
 }

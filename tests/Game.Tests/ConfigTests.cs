@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -61,6 +62,18 @@ public class ConfigTests : IDisposable
         Assert.Equal(new Vector3(1, 2, 3), ics.pos);
         Assert.Single(ics.offsetInfo);
         Assert.Equal(1, ics.offsetInfo[0].index);
+
+        // A locale with a decimal comma reads the table's dotted decimals as written.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Assert.Equal(new Vector3(1.5f, 2, 3), ReadSections("7,BoxGO:Box0^1.5*2*3^0*0*0*1").GetContentList(7)[0].pos);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]

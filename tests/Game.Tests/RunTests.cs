@@ -66,6 +66,13 @@ public class RunTests
             Assert.True(top > 1.5f);
             Assert.Equal(0f, Role.GetPos().y, 2);
 
+            // A blended transition enters the next state before the one it leaves exits.
+            AnimatorCallBack callBack = new AnimatorCallBack();
+            callBack.OnStateEnter(null, new AnimatorStateInfo("drop1", 0f), 0);
+            callBack.OnStateExit(null, new AnimatorStateInfo("peak1", 1f), 0);
+            Assert.Equal(EnumDataDef.AnimState.Drop1, Role.pCurAnimState);
+            callBack.OnStateExit(null, new AnimatorStateInfo("drop1", 1f), 0);
+
             GameRun.Press(KeyCode.RightArrow);
             FrameLoop.Run(0.2f);
             GameRun.Press(KeyCode.RightArrow);
