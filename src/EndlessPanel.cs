@@ -289,9 +289,9 @@ public class EndlessPanel : UIBoxBase
         for (int i = 0; i < TowerTasks.Count; i++)
         {
             float taskHeight = TowerTasks[i].rectTransform.rect.height;
-            // Each item's centre sits half its own height plus Space above the top edge of the
-            // previous item.
-            TowerTasks[i].rectTransform.localPosition = firstPos + Vector3.up * ((taskHeight / 2) + Space);
+            // Each item's centre sits half its own height above the top edge of the previous item,
+            // plus Space after the first, as the content height counts it.
+            TowerTasks[i].rectTransform.localPosition = firstPos + Vector3.up * ((taskHeight / 2) + (i > 0 ? Space : 0));
             if (TowerTasks[i].id == curSelectTaskID)
             {
                 // The index one below the target is used, so the target item sits nearer the

@@ -95,15 +95,15 @@ public class FreePackagePanel : UIBoxBase
 
     void ButtonClick(GameObject go)
     {
-        if (go.name.Equals("SureBtn"))
+        // Only the first click takes the package; the timer it starts marks it as taken.
+        if (go.name.Equals("SureBtn") && GConOB.ShowTime == null)
         {
             AudioManager.Instance.PlayAudio("UI_common_button", DataCenter.Instance.PlayerData.UICameraTrans, false, true, EnumDataDef.AudioType.Sound, 0f, 1f);
             AudioManager.Instance.PlayAudio("UI_reward", DataCenter.Instance.PlayerData.UICameraTrans, false, true, EnumDataDef.AudioType.Sound, 0f, 1f);
             // The panel hides when this timer fires, which gives the reward effect time to play.
             GConOB.ShowTime = Timer.CreateTimer(GConOB.showTime, ShowTimeAction, null);
             GConOB.EffectTfID3 = GConOB.PlayGetEffect();
-            // Items are granted on the click itself rather than when the timer fires, so a second
-            // click before hiding grants them again.
+            // Items are granted on the click itself rather than when the timer fires.
             FreePackageSendCoods();
         }
     }

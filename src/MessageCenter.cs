@@ -66,7 +66,8 @@ public class MessageCenter : SingletonNoMono<MessageCenter>
     {
         if (!EventDic.ContainsKey(StrFunctionKey))
             return;
-        List<Delegate> eventList = EventDic[StrFunctionKey];
+        // A copy, so a listener may add or remove listeners of this key while it is heard.
+        List<Delegate> eventList = new List<Delegate>(EventDic[StrFunctionKey]);
         int i = 0;
         for (int max = eventList.Count; i < max; ++i)
         {

@@ -106,7 +106,7 @@ public class SettingPanel : UIBoxBase
       AudioManager.Instance.PlayAudio("UI_common_open", UIManager.Instance.GetCanvasTrans(), true, false, EnumDataDef.AudioType.Sound, 0.0f, 1f);
     }
     else
-      AudioManager.Instance.StopBackground();
+      AudioManager.Instance.StopAudio("UI_common_open");
   }
 
   protected override void InitRemoteMap()

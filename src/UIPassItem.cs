@@ -67,7 +67,7 @@ public class UIPassItem : UIButton
         {
             image.overrideSprite = ObjectLoader.GetSpriteBySpriteHolder(GREY_BLOCK);
         }
-        else if ((passID == pMes.curUnlockPass)&&(state<0))
+        else if ((passID == pMes.curUnlockPass)&&(state>=0))
         {
             image.overrideSprite = ObjectLoader.GetSpriteBySpriteHolder(PURPLE_BLOCK);
         }

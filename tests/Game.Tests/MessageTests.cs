@@ -26,6 +26,15 @@ public class MessageTests
         center.Run("msg-once", "c");
         Assert.Equal(new[] { "a", "c" }, heard);
         center.RemoveListener("msg-once", listener);
+
+        // A listener that stops listening while it is heard cuts no other listener off.
+        CyMessageDelegate<string> self = null;
+        self = s => center.RemoveListener("msg-self", self);
+        center.AddListener("msg-self", self);
+        center.AddListener("msg-self", listener);
+        center.Run("msg-self", "d");
+        Assert.Equal(new[] { "a", "c", "d" }, heard);
+        center.RemoveListener("msg-self", listener);
     }
 
     [Fact]

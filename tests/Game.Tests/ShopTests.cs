@@ -89,7 +89,7 @@ public class ShopTests
             UIManager.Instance.GiftClick(207, isTaken => taken = isTaken);
             FreePackagePanel panel = GameStateManager.Instance.pCurrentGS.GetUIPage<FreePackagePanel>();
             Assert.True(panel.pIsShow);
-            GameRun.Press(KeyCode.Return);
+            GameRun.Press(KeyCode.Return, 2);
             Assert.Equal(1200, Player.GoldNum);
             Assert.True(taken);
             FrameLoop.Run(1.1f);
