@@ -79,12 +79,9 @@ public class AudioManager : SystemBase
 
     public void StopBackground()
     {
-        foreach (string audioId in new List<string>(mAudioItems.Keys))
+        foreach (string audioId in mBackground.ToArray())
         {
-            if (mBackground.Contains(audioId) || !DataCenter.Instance.PlayerData.IsSoundOpen)
-            {
-                StopAudio(audioId);
-            }
+            StopAudio(audioId);
         }
     }
 
