@@ -12,7 +12,7 @@ public class ScollText : UIElement {
     {
         base.OnCreate();
         mScollBtn = this.GetElement<UIButton>("ScollImg");
-        mScollBtn.OnBindEventClick(ButtonClock);
+        mScollBtn.OnBindEventClick(ButtonClick);
         mScollTxt = this.GetElement<UIText>("ScollTxt");
     }
 
@@ -36,7 +36,7 @@ public class ScollText : UIElement {
     /// Reports the text currently shown, then advances; once the list is empty the last text stays
     /// on screen.
     /// </summary>
-    void  ButtonClock(GameObject go) {
+    void  ButtonClick(GameObject go) {
         SingletonNoMono<SystemCaller>.Instance.GameAnClick_Function (mScollTxt.GetText());
 		ShowScollText ();
     }
