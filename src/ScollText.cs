@@ -49,8 +49,7 @@ public class ScollText : UIElement {
         mScollBtn.gameObject.SetActive(true);
        // Each announcement is shown once: it is removed from the shared list as soon as it is
        // displayed.
-       string xAnmt = MonoSingleton<Scollannouncement>.Instance.Anmt[0];
-         mScollTxt.SetText(xAnmt);
+        mScollTxt.SetText(MonoSingleton<Scollannouncement>.Instance.Anmt[0]);
         MonoSingleton<Scollannouncement>.Instance.Anmt.RemoveAt(0);
     }
 
