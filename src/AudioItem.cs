@@ -10,11 +10,11 @@ public class AudioItem : MonoBehaviour
     /// <summary>
     /// 设置播放音数据
     /// </summary>
-    /// <param name="audioType"></param>
+    /// <param name="audioId"></param>
     /// <param name="audioSrc"></param>
-    public void InitAudio(string audioType, AudioSource audioSrc)
+    public void InitAudio(string audioId, AudioSource audioSrc)
     {
-        audioId = audioType;
+        this.audioId = audioId;
         CurAudioSrc = audioSrc;
     }
 
@@ -45,7 +45,7 @@ public class AudioItem : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns the audioType passed to InitAudio.
+    /// Returns the audioId passed to InitAudio.
     /// </summary>
     public string GetAudioSrcId()
     {
