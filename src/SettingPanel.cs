@@ -18,15 +18,15 @@ public class SettingPanel : UIBoxBase
   {
     base.OnCreate();
     this.CloseBtn = this.GetElement<UIButton>("Content/Close");
-    this.CloseBtn.OnBindEventClick(new UIButton.VoidDelegate(this.ButtonClick));
+    this.CloseBtn.OnBindEventClick(this.ButtonClick);
     this.AboutBtn = this.GetElement<UIButton>("Content/AboutBtn");
-    this.AboutBtn.OnBindEventClick(new UIButton.VoidDelegate(this.ButtonClick));
+    this.AboutBtn.OnBindEventClick(this.ButtonClick);
     this.Toggle1 = this.GetElement<UIButtonToggleDot>("Content/ToggleItem1");
-    this.Toggle1.OnBindEventClick(new UIButton.VoidDelegate(this.ButtonClick));
+    this.Toggle1.OnBindEventClick(this.ButtonClick);
     this.Toggle2 = this.GetElement<UIButtonToggleDot>("Content/ToggleItem2");
-    this.Toggle2.OnBindEventClick(new UIButton.VoidDelegate(this.ButtonClick));
+    this.Toggle2.OnBindEventClick(this.ButtonClick);
     this.Toggle3 = this.GetElement<UIButtonToggleDot>("Content/ToggleItem3");
-    this.Toggle3.OnBindEventClick(new UIButton.VoidDelegate(this.ButtonClick));
+    this.Toggle3.OnBindEventClick(this.ButtonClick);
     // The list order must match the state indices, since OnShow gives each toggle the state at its
     // list position: Toggle1 gets 0 (music), Toggle2 gets 1 (sound), Toggle3 gets 2.
     this.TogList.Add(this.Toggle1);
@@ -226,9 +226,9 @@ public class SettingPanel : UIBoxBase
   {
     // Hiding first triggers OnHide, so the audio choices are applied before the about page opens.
     this.Hide();
-    AboutUSPanel uiPage = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<AboutUSPanel>((object) null, (UIBoxBase) null);
+    AboutUSPanel uiPage = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<AboutUSPanel>(null, null);
     // A null page leaves nothing shown, because the settings dialog is already hidden.
-    if (!((UnityEngine.Object) null != (UnityEngine.Object) uiPage))
+    if (uiPage == null)
       return;
     uiPage.Show();
   }
