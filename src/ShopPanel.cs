@@ -120,13 +120,13 @@ public class ShopPanel : UIBoxBase, IPurchase
             float costValue = ConfigDataT<ShopData>.dataMap[ItemID].costValue;
             
             string howtoGetId;
-            if ( SingletonNoMono<SystemCaller>.Instance.GamePlatform() == 1) {
+            if ( SingletonNoMono<SystemCaller>.Instance.GamePlatform() == (int)E_PLATFORM.TV) {
                 howtoGetId = ConfigDataT<ShopData>.dataMap[ItemID].costHintRemoteId;
             } else {
                 howtoGetId = ConfigDataT<ShopData>.dataMap[ItemID].costHintId;
             }
 
-            if ((costType == 10041 || costType == 10042) && costType != 10045)
+            if ((costType == PlayerData.DIAMOND_ID || costType == PlayerData.GOLD_ID) && costType != 10045)
             {
                 CostType.gameObject.SetActive(true);
                 BuyImg.gameObject.SetActive(false);
@@ -571,7 +571,7 @@ public class ShopPanel : UIBoxBase, IPurchase
 
     void SetLeftRightBtn()
     {
-        if ( SingletonNoMono<SystemCaller>.Instance.GamePlatform() == 1) {
+        if ( SingletonNoMono<SystemCaller>.Instance.GamePlatform() == (int)E_PLATFORM.TV) {
             return;
         }
 
@@ -655,7 +655,7 @@ public class ShopPanel : UIBoxBase, IPurchase
         {
             if (LR == 0)
             {
-                if (count >= SHOWMAXLISTNUM && SingletonNoMono<SystemCaller>.Instance.GamePlatform() == 1) {
+                if (count >= SHOWMAXLISTNUM && SingletonNoMono<SystemCaller>.Instance.GamePlatform() == (int)E_PLATFORM.TV) {
                     break;
                 }
                 lists.Add(idList[i]);
@@ -663,7 +663,7 @@ public class ShopPanel : UIBoxBase, IPurchase
             }
             else if (LR == 1)
             {
-                if (count < SHOWMAXLISTNUM && SingletonNoMono<SystemCaller>.Instance.GamePlatform() == 1)
+                if (count < SHOWMAXLISTNUM && SingletonNoMono<SystemCaller>.Instance.GamePlatform() == (int)E_PLATFORM.TV)
                 {
                     count++;
                 }
@@ -699,7 +699,7 @@ public class ShopPanel : UIBoxBase, IPurchase
             AddRemoteMatrixUIElement(2, item.gameObject, false);
         }
 
-        if ( SingletonNoMono<SystemCaller>.Instance.GamePlatform() == 1) {
+        if ( SingletonNoMono<SystemCaller>.Instance.GamePlatform() == (int)E_PLATFORM.TV) {
             if (idList.Count > SHOWMAXLISTNUM) {
                 if (LR == 0) {
                     SetRightBtnState(true);
@@ -743,7 +743,7 @@ public class ShopPanel : UIBoxBase, IPurchase
 
     void ButtonClick(GameObject go)
     {
-        if ( SingletonNoMono<SystemCaller>.Instance.GamePlatform() == 0) {
+        if ( SingletonNoMono<SystemCaller>.Instance.GamePlatform() == (int)E_PLATFORM.MOBILE) {
             return;
         }
         if (go.name.Equals(LeftBtn.name))
