@@ -222,7 +222,7 @@ public class EndlessPanel : UIBoxBase
         IdleUnit.ClearIdles(-1.35f);
         IdleUnit.AddIdle(curRoleID, new Vector3(-0.6f, 0, 0)).SetTrigger("ShowTrigger");
         IdleUnit.AddIdle(ConfigDataT<RoleData>.dataMap[curRoleID].changerId, new Vector3(0.34f, 0, 3f)).SetTrigger("ShowTrigger");
-        IdleUnit.AddIdle(50001, new Vector3(0.9f, 0.4f, 0)).SetTrigger("ShowTrigger");
+        IdleUnit.AddIdle(GameParam.GIFT_PINK_DOG, new Vector3(0.9f, 0.4f, 0)).SetTrigger("ShowTrigger");
         IdleRawImg.gameObject.SetActive(true);
 
         //塔程任务初始化
