@@ -135,11 +135,10 @@ public class ContactPanel : UIBoxBase
     public void Setdata(int index, System.Action<bool> _saction = null,int _activityId=0)
     {
         Activit_IndexID = _activityId;
-        int dataIndex = index;
         // Cleared every time so a number typed for an earlier prize is not reused.
         inputPhone.text = string.Empty;
-        InfoTxt.SetText("恭喜在活动中获得" + ConfigDataT<PropData>.dataMap[dataIndex].tips + "奖品!");
+        InfoTxt.SetText("恭喜在活动中获得" + ConfigDataT<PropData>.dataMap[index].tips + "奖品!");
         saction = _saction;
-        propImg.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(string.Format(CommonImagesPath, dataIndex)));
+        propImg.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(string.Format(CommonImagesPath, index)));
     }
 }

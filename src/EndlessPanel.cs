@@ -303,7 +303,7 @@ public class EndlessPanel : UIBoxBase
 
         // For example, a target at index 5 among 10 items gives 4 divided by 10, which is 0.4; 0
         // puts the scrollbar at the bottom.
-        TowerScroll.verticalNormalizedPosition =  (float)(targetTaskItemIndex) / TowerTasks.Count; ; //0即滚动条置于底部
+        TowerScroll.verticalNormalizedPosition =  (float)(targetTaskItemIndex) / TowerTasks.Count; //0即滚动条置于底部
     }
 
     /// <summary>

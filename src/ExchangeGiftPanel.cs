@@ -88,9 +88,8 @@ public class ExchangeGiftPanel : UIBoxBase
     /// </summary>
     public override void SetStateData(object data, UIBoxBase box = null)
     {
-        ExchangeGiftData exchangegiftdata = data as ExchangeGiftData;
-        ExchangeData = exchangegiftdata;
-        ExchangeImageDot.InitInfo(exchangegiftdata.Value, "Image/CommonIcon/" + exchangegiftdata.Key.ToString(), false); 
+        ExchangeData = data as ExchangeGiftData;
+        ExchangeImageDot.InitInfo(ExchangeData.Value, "Image/CommonIcon/" + ExchangeData.Key.ToString(), false); 
     }
 
     void BtnClick(GameObject go)
@@ -121,11 +120,8 @@ public class ExchangeGiftPanel : UIBoxBase
                 && DictoryKey.Value == 1)
             {
                 PlayerData propData = DataCenter.Instance.PlayerData;
-                // This new dictionary is replaced at once by the config's own getItem map; that
-                // config map is what gets credited and shown.
-                System.Collections.Generic.Dictionary<int, int> dic = new System.Collections.Generic.Dictionary<int, int>();
                 //给类型捆绑包奖励
-                dic = ConfigDataT<ShopData>.dataMap[ConfigDataT<PropData>.dataMap[DictoryKey.Key].searchShopID].getItem;
+                System.Collections.Generic.Dictionary<int, int> dic = ConfigDataT<ShopData>.dataMap[ConfigDataT<PropData>.dataMap[DictoryKey.Key].searchShopID].getItem;
                 foreach (var item in dic)
                 {
                     propData.AllAdd(item.Key, item.Value);

@@ -108,7 +108,6 @@ public class RolePackagePanel : UIBoxBase, IPurchase {
         int shopid = GConOB.ppInfo.ShopID;
         GConOB.TXTID.SetText(shopid.ToString());
 
-        int ID = shopid;
         // shopid must be a key in ShopData's dataMap, or this lookup throws.
         GConOB.GiftBG.SetSprit(ObjectLoader.GetSpriteBySpriteHolder("Image/CommonIcon/" + ConfigDataT<ShopData>.dataMap[shopid].baseMapId));
         GConOB.BGTitle.SetSprit(ObjectLoader.GetSpriteBySpriteHolder("Image/CommonIcon/" + ConfigDataT<ShopData>.dataMap[shopid].giftTitleId));
@@ -121,14 +120,14 @@ public class RolePackagePanel : UIBoxBase, IPurchase {
         {
             GConOB.SureBtn.GetComponent<Image>().overrideSprite = ObjectLoader.GetSpriteBySpriteHolder("Image/CommonIcon/packageNewBtn");
             GConOB.SureBtn.SetPosition(GConOB.org_pos);
-            GConOB.InfoDetail.SetSprit(ObjectLoader.GetSpriteBySpriteHolder("Image/CommonIcon/" + ConfigDataT<ShopData>.dataMap[ID].artId));
+            GConOB.InfoDetail.SetSprit(ObjectLoader.GetSpriteBySpriteHolder("Image/CommonIcon/" + ConfigDataT<ShopData>.dataMap[shopid].artId));
             GConOB.InfoDetail.gameObject.SetActive(true);
         }
         else
         {
             GConOB.SureBtn.GetComponent<Image>().overrideSprite = ObjectLoader.GetSpriteBySpriteHolder("Image/CommonIcon/packageNewBtn_small");
             GConOB.SureBtn.SetPosition(GConOB.small_pos);
-            GConOB.InfoDetail_small.SetSprit(ObjectLoader.GetSpriteBySpriteHolder("Image/CommonIcon/" + ConfigDataT<ShopData>.dataMap[ID].artId + "_small"));
+            GConOB.InfoDetail_small.SetSprit(ObjectLoader.GetSpriteBySpriteHolder("Image/CommonIcon/" + ConfigDataT<ShopData>.dataMap[shopid].artId + "_small"));
             GConOB.InfoDetail_small.gameObject.SetActive(true);
         }
     }

@@ -314,8 +314,7 @@ public class ShopPanel : UIBoxBase, IPurchase
 
     public override void SetStateData(object data, UIBoxBase box = null)
     {
-        EnumDataDef.ShopPage shopPage = (EnumDataDef.ShopPage)(int)data;
-        onShowPage = shopPage;
+        onShowPage = (EnumDataDef.ShopPage)(int)data;
         prePanel = box;
     }
 

@@ -29,7 +29,7 @@ public class UIPassItem : UIButton
     protected override void OnCreate()
     {
         base.OnCreate();
-        PassNum = transform.Find("PassNum").GetComponent(typeof(Text)) as Text;
+        PassNum = transform.Find("PassNum").GetComponent<Text>();
         StarBg = transform.Find("StarBg");
         Star1 = transform.Find("Star1").gameObject;
         Star2 = transform.Find("Star2").gameObject;
