@@ -156,15 +156,15 @@ public class DailyPanel : UIBoxBase, IOnGetRewardFinish
     /// </summary>
     public void onFinish()
     {
-        var CardPanel = GameStateManager.Instance.pCurrentGS.GetUIPage<CardPanel>();
-        if (null != CardPanel)
+        var cardPanel = GameStateManager.Instance.pCurrentGS.GetUIPage<CardPanel>();
+        if (null != cardPanel)
         {
-            (CardPanel as CardPanel).ClearListener();
+            cardPanel.ClearListener();
         }
-        var GetPropPanel = GameStateManager.Instance.pCurrentGS.GetUIPage<GetPropPanel>();
-        if (null != GetPropPanel)
+        var getPropPanel = GameStateManager.Instance.pCurrentGS.GetUIPage<GetPropPanel>();
+        if (null != getPropPanel)
         {
-            GetPropPanel.Hide();
+            getPropPanel.Hide();
         }
         var rushModPanel = GameStateManager.Instance.pCurrentGS.GetUIPage<RushModPanel>();
         if (null != rushModPanel)
