@@ -402,10 +402,10 @@ public class EndlessPanel : UIBoxBase
     {
         Hide();
 
-        CharacterPanel commonPanel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<CharacterPanel>(null, this);
-        if (null != commonPanel)
+        CharacterPanel characterPanel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<CharacterPanel>(null, this);
+        if (null != characterPanel)
         {
-            commonPanel.Show();
+            characterPanel.Show();
         }
     }
 
@@ -413,10 +413,10 @@ public class EndlessPanel : UIBoxBase
     {
         Hide();
 
-        PetPanel commonPanel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<PetPanel>(null, this);
-        if (null != commonPanel)
+        PetPanel petPanel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<PetPanel>(null, this);
+        if (null != petPanel)
         {
-            commonPanel.Show();
+            petPanel.Show();
         }
     }
 

@@ -68,13 +68,13 @@ public class ShopPanel : UIBoxBase, IPurchase
 
             ItemID = goodsId;
             StringBuilder sb = new StringBuilder();
-            string baseMapStr = ConfigDataT<ShopData>.dataMap[ItemID].giftTitleId;
+            string giftTitleId = ConfigDataT<ShopData>.dataMap[ItemID].giftTitleId;
             int type = ConfigDataT<ShopData>.dataMap[ItemID].type;
             int costType = ConfigDataT<ShopData>.dataMap[ItemID].costItem;
 
             sb.Length = 0;
-            sb.AppendFormat(SHOP_IMAGE_PATH, baseMapStr);
-            if (baseMapStr != "0")
+            sb.AppendFormat(SHOP_IMAGE_PATH, giftTitleId);
+            if (giftTitleId != "0")
             {
                 GainTitle.SetSprit(ObjectLoader.GetSpriteBySpriteHolder(sb.ToString()));
                 GainTitle.image.SetNativeSize();
@@ -1293,11 +1293,11 @@ public class ShopPanel : UIBoxBase, IPurchase
         return fingerPos;
     }
 
-    GoodsItem GetItemTF(List<GoodsItem> gitem, int index)
+    GoodsItem GetItemTF(List<GoodsItem> gitem, int itemId)
     {
         foreach (GoodsItem item in gitem)
         {
-            if (item.ItemID == index)
+            if (item.ItemID == itemId)
             {
                 return item;
             }

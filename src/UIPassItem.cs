@@ -54,7 +54,7 @@ public class UIPassItem : UIButton
 
     public void SetPassUI()
     {
-        PassDataHandle pMes = DataCenter.Instance.PassData;
+        PassDataHandle passes = DataCenter.Instance.PassData;
 
         PassNum.text = passID.ToString();
         // state is the star count: 0 shows none, 3 shows all; any negative value means locked.
@@ -67,7 +67,7 @@ public class UIPassItem : UIButton
         {
             image.overrideSprite = ObjectLoader.GetSpriteBySpriteHolder(GREY_BLOCK);
         }
-        else if ((passID == pMes.curUnlockPass)&&(state>=0))
+        else if ((passID == passes.curUnlockPass)&&(state>=0))
         {
             image.overrideSprite = ObjectLoader.GetSpriteBySpriteHolder(PURPLE_BLOCK);
         }
