@@ -116,10 +116,10 @@ public class ActivityGamePanel : UIBoxBase
     /// Returns the first pair in the dictionary's enumeration order, or default (0, 0) when the
     /// dictionary is empty.
     /// </summary>
-    private KeyValuePair<int, int> KeyValuePair_Function(Dictionary<int, int> Tp_Reward)
+    private KeyValuePair<int, int> FirstPair(Dictionary<int, int> reward)
     {
         KeyValuePair<int, int> first = new KeyValuePair<int, int>();
-        foreach (KeyValuePair<int, int> pair in Tp_Reward)
+        foreach (KeyValuePair<int, int> pair in reward)
         {
             first = pair;
             break;
