@@ -71,30 +71,30 @@ public class ContactPanel : UIBoxBase
                 // callback clears it.
                 isInAction = true;
                 MonoSingleton<ActivityOnlineCtl>.Instance.ServerContextInfo(inputPhone.text, string.Empty, string.Empty);
-                string lastString = string.Empty;
-                // Activity ids outside 0..3 leave lastString empty, and ServerAction is still
+                string activity = string.Empty;
+                // Activity ids outside 0..3 leave activity empty, and ServerAction is still
                 // called with it.
                 if (Activit_IndexID == 0)
                 {
-                    lastString = MonoSingleton<ActivityOnlineCtl>.Instance.GoldenEgg;
+                    activity = MonoSingleton<ActivityOnlineCtl>.Instance.GoldenEgg;
                 }
                 else if (Activit_IndexID == 1)
                 {
-                    lastString = MonoSingleton<ActivityOnlineCtl>.Instance.RoundZhuanPan;
+                    activity = MonoSingleton<ActivityOnlineCtl>.Instance.RoundZhuanPan;
                 }
                 else if (Activit_IndexID == 2)
                 {
-                    lastString = MonoSingleton<ActivityOnlineCtl>.Instance.SummerActivity;
+                    activity = MonoSingleton<ActivityOnlineCtl>.Instance.SummerActivity;
                 }
                 else if (Activit_IndexID == 3)
                 {
-                    lastString = MonoSingleton<ActivityOnlineCtl>.Instance.ExChange;
+                    activity = MonoSingleton<ActivityOnlineCtl>.Instance.ExChange;
                 }
 
                 // Success needs both the callback flag and b_Successful; either failing only shows
                 // a tip and keeps the panel open for a retry.
                 MonoSingleton<ActivityOnlineCtl>.Instance.ServerAction(
-                    lastString,
+                    activity,
                     (flag) =>
                     {
                         isInAction = false;
