@@ -191,8 +191,6 @@ public abstract class CL_ScaneBase : CameraLogic
         {
             pos.y = r.AnimController.pGroundHit.point.y;
         }
-        Vector3 cur = mAttachCamera.pCamera.transform.position;
-        Vector3 dir = pos - mLastPos;
 
         // Targets are reset every frame, so the close-in values only apply while the condition
         // below holds.
@@ -210,7 +208,7 @@ public abstract class CL_ScaneBase : CameraLogic
             mTargetHeight = 4.5f;
             mTargetFollowSpeed = 10;
 
-            mXValue = mXMinValue; ;
+            mXValue = mXMinValue;
         }
 
 		
