@@ -26,7 +26,7 @@ public class MagicWandCheck : MonoBehaviour
                 // Captured before the obstacle is pooled, so the wand appears where the obstacle
                 // stood.
                 Vector3 wandPos = col.transform.position;
-                MonoSingleton<PoolsManager>.Instance.ReturnPrfabToPool("ItemPool", col.transform);
+                MonoSingleton<PoolsManager>.Instance.ReturnPrefabToPool("ItemPool", col.transform);
                 Transform wandTransform = SpawnManager.Instance.SpawnItem("MagicWand", "10001", 1);
                 if (wandTransform != null)
                 {

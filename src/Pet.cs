@@ -78,7 +78,7 @@ public class Pet : Entity
         base.Exit();
 
         // Sent back to "CharaterPool" before the animation controller exits.
-        MonoSingleton<PoolsManager>.Instance.ReturnPrfabToPool("CharaterPool", transform);
+        MonoSingleton<PoolsManager>.Instance.ReturnPrefabToPool("CharaterPool", transform);
         PetAnimController.Exit();
     }
 }

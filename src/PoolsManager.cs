@@ -18,7 +18,7 @@ public class PoolsManager : MonoSingleton<PoolsManager>
         return pool.GetComponent<SpawnPool>();
     }
 
-    public void ReturnPrfabToPool(string poolName, Transform instance)
+    public void ReturnPrefabToPool(string poolName, Transform instance)
     {
         GetPoolByName(poolName).Despawn(instance);
     }

@@ -689,7 +689,7 @@ public class Role : Entity
             this.mRenderShadow.Destroy();
         }
 
-        PoolsManager.Instance.ReturnPrfabToPool("CharaterPool", this.transform);
+        PoolsManager.Instance.ReturnPrefabToPool("CharaterPool", this.transform);
         AnimController.Exit();
 
     }

@@ -73,17 +73,17 @@ public class SpawnManager : SystemBase
 
     public void DespawnItem(Transform item)
     {
-        PoolsManager.Instance.ReturnPrfabToPool(ITEM_POOL, item);
+        PoolsManager.Instance.ReturnPrefabToPool(ITEM_POOL, item);
     }
 
     public void DespawnScenery(Transform scenery)
     {
-        PoolsManager.Instance.ReturnPrfabToPool(SCENERY_POOL, scenery);
+        PoolsManager.Instance.ReturnPrefabToPool(SCENERY_POOL, scenery);
     }
 
     public void DespawnEffect(Transform effect)
     {
-        PoolsManager.Instance.ReturnPrfabToPool(EFFECT_POOL, effect);
+        PoolsManager.Instance.ReturnPrefabToPool(EFFECT_POOL, effect);
     }
 
     private Transform Spawn(string poolName, string path)
