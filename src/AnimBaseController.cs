@@ -247,7 +247,7 @@ public class AnimBaseController : IFSM
                     // Starts the hurt tint from red with the toggle counter reset.
                     mColorSwitch = 0;
                     mSkinColor = Color.red;
-                    ScreenEffectManager.Instance.CreateScreenEffect(10003);
+                    ScreenEffectManager.Instance.CreateScreenEffect((uint)E_EFFECTTPYE.INJURY);
                 }
             }
         }

@@ -190,7 +190,7 @@ public class AnimatorCallBack : StateMachineBehaviour
         } else if (stateInfo.shortNameHash == AnimatorNameDefine.Run) {
         } else if (stateInfo.shortNameHash == AnimatorNameDefine.Away) {
             // Only leaving Away plays this screen effect. The role's state is not touched.
-            ScreenEffectManager.Instance.CreateScreenEffect(10004);
+            ScreenEffectManager.Instance.CreateScreenEffect((uint)E_EFFECTTPYE.G2B);
         } else if (stateInfo.shortNameHash == AnimatorNameDefine.Skill1) {
             // Skill1 to Skill3 map to magic hit box indices 0 to 2, the same as the attacks.
             role.HideMagicHitBox(0);

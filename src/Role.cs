@@ -507,7 +507,7 @@ public class Role : Entity
 
         AnimController.AnimStateAdd(EnumDataDef.AnimState.Shield);
         //通知屏幕爪印特效
-        ScreenEffectManager.Instance.CreateScreenEffect(10007);
+        ScreenEffectManager.Instance.CreateScreenEffect((uint)E_EFFECTTPYE.SHIELD);
 
     }
     /// <summary>
@@ -713,15 +713,15 @@ public class Role : Entity
         if (count >= 3 && count < 7)
         {
 
-            ScreenEffectManager.Instance.CreateScreenEffect(10010);
+            ScreenEffectManager.Instance.CreateScreenEffect((uint)E_EFFECTTPYE.AMAZING_3);
         }
         else if (count >= 7 && count < 11)
         {
-            ScreenEffectManager.Instance.CreateScreenEffect(10009);
+            ScreenEffectManager.Instance.CreateScreenEffect((uint)E_EFFECTTPYE.AMAZING_2);
         }
         else if (count >= 11)
         {
-            ScreenEffectManager.Instance.CreateScreenEffect(10008);
+            ScreenEffectManager.Instance.CreateScreenEffect((uint)E_EFFECTTPYE.AMAZING_1);
         }
         if (this.mGetStartCounter != null)
         {

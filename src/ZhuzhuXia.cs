@@ -207,7 +207,7 @@ public class ZhuzhuXia : Role
     {
         
         base.Win();
-        ScreenEffectManager.Instance.CreateScreenEffect(10002);
+        ScreenEffectManager.Instance.CreateScreenEffect((uint)E_EFFECTTPYE.WIN);
 
     }
 
