@@ -257,19 +257,19 @@ public class Role : Entity
 
         else if (Input.GetKeyDown(KeyCode.A))
         {
-            RoleService.Instance.GetRunningRole().Bigger(10004);
+            RoleService.Instance.GetRunningRole().Bigger((int)EnumDataDef.PropDataName.Bigger);
 
         }
 
         else if (Input.GetKeyDown(KeyCode.C))
         {
-            RoleService.Instance.GetRunningRole().Conversion(10020);
+            RoleService.Instance.GetRunningRole().Conversion((int)EnumDataDef.PropDataName.Conversion);
 
         }
 
         else if (Input.GetKeyDown(KeyCode.D))
         {
-            RoleService.Instance.GetRunningRole().MagicWand(10011);
+            RoleService.Instance.GetRunningRole().MagicWand((int)EnumDataDef.PropDataName.MagicWand);
         }
 
        
@@ -390,7 +390,7 @@ public class Role : Entity
     /// Ignored while dashing. A running shield is cancelled, because Big and Shield are not kept
     /// together here.
     /// </summary>
-    public virtual void Bigger(int itemId = 10004)
+    public virtual void Bigger(int itemId = (int)EnumDataDef.PropDataName.Bigger)
     {
         if (AnimController.AnimStateCheck(EnumDataDef.AnimState.Dash))
         {
@@ -525,12 +525,12 @@ public class Role : Entity
         AnimController.AnimStateMin(EnumDataDef.AnimState.Shield);
     }
 
-    public virtual void MagicWand(int itemId = 10011)
+    public virtual void MagicWand(int itemId = (int)EnumDataDef.PropDataName.MagicWand)
     {
     }
 
 
-    public virtual void Conversion(int itemId = 10020)
+    public virtual void Conversion(int itemId = (int)EnumDataDef.PropDataName.Conversion)
     {
         conversionTime = ConfigDataT<PropData>.dataMap[itemId].basisTime*0.001f;
 

@@ -47,7 +47,7 @@ public class ZhuzhuXia : Role
         }
         if (Input.GetKeyDown(KeyCode.D))
         {
-            RoleService.Instance.GetRunningRole().Dash(10006);
+            RoleService.Instance.GetRunningRole().Dash((int)EnumDataDef.PropDataName.Sprint);
 
         }
 
@@ -178,7 +178,7 @@ public class ZhuzhuXia : Role
     /// The collider radius is set only on the first activation. A repeat pickup only restarts the
     /// timer.
     /// </summary>
-    public override void MagicWand(int itemId = 10011)
+    public override void MagicWand(int itemId = (int)EnumDataDef.PropDataName.MagicWand)
     {
         if (!AnimController.AnimStateCheck(EnumDataDef.AnimState.MagicWand))
         {
