@@ -467,12 +467,11 @@ public class AnimBaseController : IFSM
         // The state is set to Jump even when the jump count is exhausted and no jump happens.
         CurAnimState = EnumDataDef.AnimState.Jump;
 
-        if (PetSkillUtil.IsHasSkill(52004))
+        if (PetSkillUtil.IsHasSkill(PetSkillNameDef.SKILL_4))
         {
             // Pet skill 52004 awards the player's Credit multiplied by the skill value on every
             // jump press, including presses with no jump left.
-            int hhhh = DataCenter.Instance.PlayerData.Credit * ConfigDataT<PetData>.dataMap[DataCenter.Instance.PetDataHandle.curPetId].skill[52004];
-            GameData.Instance.AddScore(hhhh);
+            GameData.Instance.AddScore(DataCenter.Instance.PlayerData.Credit * ConfigDataT<PetData>.dataMap[DataCenter.Instance.PetDataHandle.curPetId].skill[PetSkillNameDef.SKILL_4]);
         }
 
         // JumpValueYDic.Count is the maximum number of jumps. A further press does nothing. The

@@ -470,9 +470,9 @@ public class Role : Entity
         yield return new WaitForSeconds(delay);          
 
         //胜利后打开结算界面。
-        if (PetSkillUtil.IsHasSkill(52009) == true)
+        if (PetSkillUtil.IsHasSkill(PetSkillNameDef.SKILL_9) == true)
         {
-            int gold = (int)(DataCenter.Instance.PlayerData.GoldNum * (ConfigDataT<PetData>.dataMap[DataCenter.Instance.PetDataHandle.curPetId].skill[52009] * 0.001f));
+            int gold = (int)(DataCenter.Instance.PlayerData.GoldNum * (ConfigDataT<PetData>.dataMap[DataCenter.Instance.PetDataHandle.curPetId].skill[PetSkillNameDef.SKILL_9] * 0.001f));
             DataCenter.Instance.PlayerData.AddGold(gold);
         }
 
