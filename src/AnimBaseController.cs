@@ -306,8 +306,8 @@ public class AnimBaseController : IFSM
 
     public virtual void Attack()
     {
-        // Bit 5 of AnimStatePile blocks attacks.
-        if (AnimStateCheck(5))
+        // A dash (bit 5 of AnimStatePile) blocks attacks.
+        if (AnimStateCheck(EnumDataDef.AnimState.Dash))
             return;
 
         if (CurAnimState == EnumDataDef.AnimState.FlyDrop)

@@ -217,7 +217,7 @@ public class MainRoleAnimController : AnimBaseController
 
             // During a dash no gravity is applied, and vertical speed is zeroed once the role
             // reaches flySprintHeight.
-            if (!AnimStateCheck((int)EnumDataDef.AnimState.Dash))
+            if (!AnimStateCheck(EnumDataDef.AnimState.Dash))
             {
                 // The peak animation starts once upward speed falls to 5 or below. For example, a
                 // jump at 12 with gravity 30 reaches it after (12-5)/30 ≈ 0.23 s.
@@ -305,7 +305,7 @@ public class MainRoleAnimController : AnimBaseController
     /// </summary>
     public override void Jump()
     {
-        if (AnimStateCheck((int)EnumDataDef.AnimState.Dash))
+        if (AnimStateCheck(EnumDataDef.AnimState.Dash))
         {
             Logger.Log("冲刺时候不可跳跃应该使用这个方法");
             return;
