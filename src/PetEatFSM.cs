@@ -11,7 +11,7 @@ public class PetEatFSM : AnimationBase {
     {
         // The Animator is looked up again on each Enter, so it follows whichever pet is running at
         // that moment.
-        BaseAnimator = ((Component)SingletonNoMono<PetService>.Instance.GetRunningPet().transform).GetComponent<Animator>();
+        BaseAnimator = SingletonNoMono<PetService>.Instance.GetRunningPet().transform.GetComponent<Animator>();
         BaseAnimator.SetTrigger("EatTrigger");
 
 

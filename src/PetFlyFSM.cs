@@ -13,7 +13,7 @@ public class PetFlyFSM : AnimationBase
     {
         // The Animator is looked up again on each Enter, so it follows whichever pet is running at
         // that moment.
-        BaseAnimator = ((UnityEngine.Component)SingletonNoMono<PetService>.Instance.GetRunningPet().transform).GetComponent<Animator>();
+        BaseAnimator = SingletonNoMono<PetService>.Instance.GetRunningPet().transform.GetComponent<Animator>();
         BaseAnimator.SetTrigger("FlyTrigger");
     
 

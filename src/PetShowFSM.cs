@@ -12,7 +12,7 @@ public class PetShowFSM : AnimationBase {
     {
         // The Animator is looked up again on each Enter, so it follows whichever pet is running at
         // that moment.
-        BaseAnimator = ((UnityEngine.Component)SingletonNoMono<PetService>.Instance.GetRunningPet().transform).GetComponent<Animator>();
+        BaseAnimator = SingletonNoMono<PetService>.Instance.GetRunningPet().transform.GetComponent<Animator>();
         BaseAnimator.SetTrigger("ShowTrigger");
 
 

@@ -476,7 +476,7 @@ public class Role : Entity
             DataCenter.Instance.PlayerData.AddGold(gold);
         }
 
-        VictoryPanel victoryPanel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<VictoryPanel>(null, null) as VictoryPanel;
+        VictoryPanel victoryPanel = GameStateManager.Instance.pCurrentGS.CreateAndGetUIPage<VictoryPanel>(null, null);
         if (null != victoryPanel)
         {
             victoryPanel.Show();
@@ -636,7 +636,7 @@ public class Role : Entity
 
         if (GameData.Instance.DeadType == EnumDataDef.DeadType.HpLessDead)
         {
-            yield return new WaitForSeconds((float)SingletonNoMono<GameGlobalData>.Instance.openRebornUITm);
+            yield return new WaitForSeconds(SingletonNoMono<GameGlobalData>.Instance.openRebornUITm);
         }
         else
         {
