@@ -202,7 +202,7 @@ public abstract class CL_ScaneBase : CameraLogic
         mXValue = mXMaxValue;
 
         //根据当前机关的行为，做特殊计算
-        if (r.isRebroningGoToRoad || r.AnimController.isGotoTarget)
+        if (r.isRebornGoingToRoad || r.AnimController.isGotoTarget)
         {
             mTargetDis = 14f;
             mTargetHeight = 4.5f;

@@ -81,7 +81,7 @@ public class MainRoleAnimController : AnimBaseController
             GameData.Instance.CalDistance(PlayerRole.transform.position.x);
         // While returning to the safe point after reborn, physics is skipped and the role is moved
         // directly. The run restarts once it is within 1 unit of the point.
-        if (PlayerRole.isRebroningGoToRoad)
+        if (PlayerRole.isRebornGoingToRoad)
         {
             PlayerRole.transform.position = Misc.MoveToPosition(PlayerRole.transform.position, PlayerRole.rebornSafePos, deltaTime, 0.35f);
             if (Vector3.Distance(PlayerRole.transform.position, PlayerRole.rebornSafePos) < 1)
@@ -89,7 +89,7 @@ public class MainRoleAnimController : AnimBaseController
                 AnimationDic["RebornFSM"].Exit();
                 GameData.Instance.IsLose = false;
                 StartRun();
-                PlayerRole.isRebroningGoToRoad = false;
+                PlayerRole.isRebornGoingToRoad = false;
             }
             return;
         }
@@ -416,7 +416,7 @@ public class MainRoleAnimController : AnimBaseController
     }
 
     /// <summary>
-    /// Only picks the target point; UpdateHandler moves the role there while isRebroningGoToRoad is
+    /// Only picks the target point; UpdateHandler moves the role there while isRebornGoingToRoad is
     /// set. Other game states leave the target at Vector3.zero.
     /// </summary>
     public override void Reborn()

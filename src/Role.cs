@@ -58,7 +58,7 @@ public class Role : Entity
 
     }
     EffectItem FirePig;
-    public bool isRebroningGoToRoad;
+    public bool isRebornGoingToRoad;
     public EnumDataDef.RoleMode roleMode;
     public override void Init(int roleId)
     {
@@ -450,7 +450,7 @@ public class Role : Entity
 
     public virtual void Reborn()
     {
-        isRebroningGoToRoad = true;
+        isRebornGoingToRoad = true;
         AnimController.Reborn();
     }
     public virtual void Win()
