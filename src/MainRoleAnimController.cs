@@ -377,9 +377,9 @@ public class MainRoleAnimController : AnimBaseController
         if (pathPoints.Count > 0)
             pathPoints[0] = PlayerRole.transform.position;
         PlayerRole.transform.DOKill();
-        PlayerRole.transform.DOPath(pathPoints.ToArray(), time, PathType.Linear, PathMode.Full3D, 10, Color.red).SetUpdate(UpdateType.Normal).OnComplete(StopGoLinePathPath);
+        PlayerRole.transform.DOPath(pathPoints.ToArray(), time, PathType.Linear, PathMode.Full3D, 10, Color.red).SetUpdate(UpdateType.Normal).OnComplete(StopGoLinePath);
         mPathPoints = pathPoints;
-        // The previous trail effect is stopped before a looping one starts; StopGoLinePathPath
+        // The previous trail effect is stopped before a looping one starts; StopGoLinePath
         // stops it again.
         if (null != mEffectItem)
         {
@@ -401,7 +401,7 @@ public class MainRoleAnimController : AnimBaseController
         ChangeStateAnim(AnimationDic["FlyBackFSM"]);
     }
 
-    public void StopGoLinePathPath()
+    public void StopGoLinePath()
     {
         mPathPoints.Clear();
         PlayerRole.RoleAnimator.speed = 1f;
