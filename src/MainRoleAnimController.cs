@@ -18,7 +18,7 @@ public class MainRoleAnimController : AnimBaseController
     /// True once the peak animation of the current jump has been entered. It is cleared on landing
     /// and on each new jump, so the peak plays once per jump.
     /// </summary>
-    bool IsEnter = false;
+    bool IsPeakEntered = false;
 
     /// <summary>
     /// Extra downward acceleration added to the configured gravity. It is reset to zero on jump, on
@@ -169,7 +169,7 @@ public class MainRoleAnimController : AnimBaseController
             {
                 if (JumpCount > 0)
                 {
-                    IsEnter = false;
+                    IsPeakEntered = false;
                     // A double jump lands through Drop2Back; a single jump goes straight into
                     // KeepRun.
                     if (JumpCount == 2)
@@ -184,7 +184,7 @@ public class MainRoleAnimController : AnimBaseController
                     JumpCount = 0;
                     moveDelta.y = 0f;
                     AddGravity = 0f;
-                    IsEnter = false;
+                    IsPeakEntered = false;
                     CurSpeed = MaxSpeed;
                     if (CurAnimState == EnumDataDef.AnimState.FlyDrop
                         || CurAnimState == EnumDataDef.AnimState.SkillState)
@@ -225,7 +225,7 @@ public class MainRoleAnimController : AnimBaseController
                 {
                     if (JumpCount > 0)
                     {
-                        if (!IsEnter)
+                        if (!IsPeakEntered)
                         {
                             if (JumpCount == 1)
                             {
@@ -236,7 +236,7 @@ public class MainRoleAnimController : AnimBaseController
                                 ChangeStateAnim(AnimationDic["Peak2FSM"]);
                             }
 
-                            IsEnter = true;
+                            IsPeakEntered = true;
                         }
                     }
                 }
@@ -316,7 +316,7 @@ public class MainRoleAnimController : AnimBaseController
             return;
         }
         base.Jump();
-        IsEnter = false;
+        IsPeakEntered = false;
         AddGravity = 0;
     }
 
