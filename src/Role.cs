@@ -152,7 +152,7 @@ public class Role : Entity
 
         // Star pickups are counted in 0.5 second windows; OnCounterCallBack picks a screen effect
         // from the count.
-        mGetStartCounter = Counter.CreateCounter(0.5f, new OnTimeFinishCallBack(this.OnCounterCallBack));
+        mGetStarCounter = Counter.CreateCounter(0.5f, new OnTimeFinishCallBack(this.OnCounterCallBack));
 
     }
 
@@ -214,7 +214,7 @@ public class Role : Entity
 
 
 
-    Counter mGetStartCounter;
+    Counter mGetStarCounter;
 
     public float biggerTime;
     public Timer BiggerTime;
@@ -227,18 +227,18 @@ public class Role : Entity
         base.Execute(deltaTime);
 
         this.GameUpdate(deltaTime);
-        if (mGetStartCounter != null)
+        if (mGetStarCounter != null)
         {
-            mGetStartCounter.Update(deltaTime);
+            mGetStarCounter.Update(deltaTime);
         }
 
     }
 
     public void GetStar()
     {
-        if (mGetStartCounter != null)
+        if (mGetStarCounter != null)
         {
-            mGetStartCounter.AddCount();
+            mGetStarCounter.AddCount();
 
         }
     }
@@ -723,9 +723,9 @@ public class Role : Entity
         {
             ScreenEffectManager.Instance.CreateScreenEffect((uint)E_EFFECTTPYE.AMAZING_1);
         }
-        if (this.mGetStartCounter != null)
+        if (this.mGetStarCounter != null)
         {
-            this.mGetStartCounter.Reactive();
+            this.mGetStarCounter.Reactive();
         }
     }
 
