@@ -37,7 +37,7 @@ public class Role : Entity
 
     public List<HitBoxChecker> hitboxCheckerList;
 
-    List<MagicHitBoxChecker> MagickHitboxChekerList;
+    List<MagicHitBoxChecker> MagicHitboxCheckerList;
 
     Timer FireBoxTimer;
     public bool OnFire;
@@ -104,17 +104,17 @@ public class Role : Entity
         hitboxTrans.gameObject.SetActive(false);
 
 
-        MagickHitboxChekerList = new List<MagicHitBoxChecker>();
+        MagicHitboxCheckerList = new List<MagicHitBoxChecker>();
         hitboxTrans = this.transform.FindChild("MagicHitBox1");
-        MagickHitboxChekerList.Add(hitboxTrans.GetComponent<MagicHitBoxChecker>());
+        MagicHitboxCheckerList.Add(hitboxTrans.GetComponent<MagicHitBoxChecker>());
         hitboxTrans.gameObject.SetActive(false);
 
         hitboxTrans = this.transform.FindChild("MagicHitBox2");
-        MagickHitboxChekerList.Add(hitboxTrans.GetComponent<MagicHitBoxChecker>());
+        MagicHitboxCheckerList.Add(hitboxTrans.GetComponent<MagicHitBoxChecker>());
         hitboxTrans.gameObject.SetActive(false);
 
         hitboxTrans = this.transform.FindChild("MagicHitBox3");
-        MagickHitboxChekerList.Add(hitboxTrans.GetComponent<MagicHitBoxChecker>());
+        MagicHitboxCheckerList.Add(hitboxTrans.GetComponent<MagicHitBoxChecker>());
         hitboxTrans.gameObject.SetActive(false);
 
 
@@ -197,15 +197,15 @@ public class Role : Entity
     {
         int idex = int.Parse(atkId.ToString().Substring(4, 1));
         idex = idex - 4;
-        MagickHitboxChekerList[idex].gameObject.SetActive(true);
+        MagicHitboxCheckerList[idex].gameObject.SetActive(true);
 
         foreach (var hitskillId in ConfigDataT<GameAtkVerifyData>.dataMap)
         {
             if (hitskillId.Value.id == atkId)
             {
 
-                MagickHitboxChekerList[idex].transform.localPosition = new Vector3(hitskillId.Value.boxPosX, hitskillId.Value.boxPosY, hitskillId.Value.boxPosZ);
-                MagickHitboxChekerList[idex].transform.GetComponent<BoxCollider>().size = (new Vector3(hitskillId.Value.boxSizeX, hitskillId.Value.boxSizeY, hitskillId.Value.boxSizeZ));
+                MagicHitboxCheckerList[idex].transform.localPosition = new Vector3(hitskillId.Value.boxPosX, hitskillId.Value.boxPosY, hitskillId.Value.boxPosZ);
+                MagicHitboxCheckerList[idex].transform.GetComponent<BoxCollider>().size = (new Vector3(hitskillId.Value.boxSizeX, hitskillId.Value.boxSizeY, hitskillId.Value.boxSizeZ));
 
             }
         }
@@ -372,7 +372,7 @@ public class Role : Entity
 
     public void HideMagicHitBox(int index)
     {
-        MagickHitboxChekerList[index].gameObject.SetActive(false);
+        MagicHitboxCheckerList[index].gameObject.SetActive(false);
     }
 
     public void LateUpdate()

@@ -22,7 +22,7 @@ public class ZhuzhuXia : Role
 
     }
 
-    EffectItem MangnetParticle;
+    EffectItem MagnetParticle;
     Timer MagnetTime;
 
     /// <summary>
@@ -70,7 +70,7 @@ public class ZhuzhuXia : Role
         if (!AnimController.AnimStateCheck(EnumDataDef.AnimState.Magnetism))
         {
             AudioManager.Instance.PlayAudio("item_magnet", this.transform, true, true);
-            MangnetParticle = EffectManager.Instance.PlayEffect(this.transform, "40013", true);
+            MagnetParticle = EffectManager.Instance.PlayEffect(this.transform, "40013", true);
         }
 
         GameData.Instance.MagnetTime = ConfigDataT<PropData>.dataMap[itemId].basisTime*0.001f;
@@ -83,7 +83,7 @@ public class ZhuzhuXia : Role
 
     void MagnetOver(ParamTable pt)
     {
-        EffectManager.Instance.StopEffect(MangnetParticle);
+        EffectManager.Instance.StopEffect(MagnetParticle);
         GameData.Instance.MagnetTime = 0;
         AudioManager.Instance.StopAudio("item_magnet");
         AnimController.AnimStateMin(EnumDataDef.AnimState.Magnetism);
