@@ -6,7 +6,7 @@ public class RoleSkillElement : UIButton
 
     int RoleSkillID = 0;
     int index = 0;
-    bool OnEableIt = false;
+    bool IsShown = false;
     Transform CDImg = null;
     Text CD_Txt = null;
 
@@ -30,13 +30,13 @@ public class RoleSkillElement : UIButton
 
     }
      
-    public void ShowInfo(int _index=0,int _roleSkillID=0,bool _otherinfo=false)
+    public void ShowInfo(int _index=0,int _roleSkillID=0,bool _unlocked=false)
     {
-        OnEableIt = true;
+        IsShown = true;
         RoleSkillID = _roleSkillID;
         index=_index;
-        Unlockflag = _otherinfo;
-        if (_otherinfo)
+        Unlockflag = _unlocked;
+        if (_unlocked)
         {
             Unlock.gameObject.SetActive(false);
         }
@@ -59,10 +59,10 @@ public class RoleSkillElement : UIButton
         {
             return false;
         }
-        if (!OnEableIt) {
+        if (!IsShown) {
             return false;
         }
-        if (InitBeUse()) {
+        if (IsCoolingDown()) {
             return false;
         }
         if (EnableUse()) {
@@ -72,7 +72,7 @@ public class RoleSkillElement : UIButton
         return false;
     }
 
-    public bool InitBeUse()
+    public bool IsCoolingDown()
     {
         return (!m_bEnable);
     }
