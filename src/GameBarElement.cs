@@ -69,14 +69,13 @@ public class GameBarElement : UIImage
 
     }
     /// <summary>
-    /// Despite the parameter name, goalId is the level mode id; counters missing from GainPropCtn,
-    /// and modes not listed here, yield 0.
+    /// Counters missing from GainPropCtn, and modes not listed here, yield 0.
     /// </summary>
-    public  int Mode_handle(int goalId,int contenId)
+    public  int Mode_handle(int gameMode,int contenId)
     {   
         if(contenId==0)
        {
-            if (GameData.Instance.GoalReachCheck(goalId))
+            if (GameData.Instance.GoalReachCheck(gameMode))
             {
                 return 1;
             }
@@ -85,45 +84,45 @@ public class GameBarElement : UIImage
                 return 0;
             }
         }
-       else if(goalId == (int)EnumDataDef.GameMode.Gain_Gold)
+       else if(gameMode == (int)EnumDataDef.GameMode.Gain_Gold)
         {   
              if (GameData.Instance.GainPropCtn.ContainsKey(contenId))
             {
                 return GameData.Instance.GainPropCtn[contenId];
             }
         }
-        else if  (goalId == (int)EnumDataDef.GameMode.Gain_Diamond)
+        else if  (gameMode == (int)EnumDataDef.GameMode.Gain_Diamond)
         {
             if (GameData.Instance.GainPropCtn.ContainsKey(contenId))
             {
                 return GameData.Instance.GainPropCtn[contenId];
             }
         }
-        else if (goalId == (int)EnumDataDef.GameMode.Kill_Iron)
+        else if (gameMode == (int)EnumDataDef.GameMode.Kill_Iron)
         {
             return GameData.Instance.KillObstacle;
         }
-        else if (goalId == (int)EnumDataDef.GameMode.Kill_Monster)
+        else if (gameMode == (int)EnumDataDef.GameMode.Kill_Monster)
         {
             return GameData.Instance.KillMasterNum;
         }
-        else if (goalId == (int)EnumDataDef.GameMode.Reach_Score)
+        else if (gameMode == (int)EnumDataDef.GameMode.Reach_Score)
         {
             return GameData.Instance.CurScore;
         }
-        else if (goalId == (int)EnumDataDef.GameMode.Char_getCoin)
+        else if (gameMode == (int)EnumDataDef.GameMode.Char_getCoin)
         {
             if (GameData.Instance.GainPropCtn.ContainsKey(contenId))
             {
                 return GameData.Instance.GainPropCtn[contenId];
             }
         }
-        else if (goalId == (int)EnumDataDef.GameMode.Char_getBaoShi)
+        else if (gameMode == (int)EnumDataDef.GameMode.Char_getBaoShi)
         {
             return GameData.Instance.BalloonNum;
         }
 
-        else if (goalId == (int)EnumDataDef.GameMode.Char_getKey)
+        else if (gameMode == (int)EnumDataDef.GameMode.Char_getKey)
         {
             if (GameData.Instance.GainPropCtn.ContainsKey(contenId))
             {
