@@ -177,8 +177,7 @@ public class GamePanel : UIBoxBase
 
     protected override Vector3 RemotePosition()
     {
-        string cell;
-        return RemoteMatrixDic.TryGetValue(RemoteMatrixValue(CurRemoteV, CurRemoteH), out cell) ? RemotePoint_Tf(CurrentSkill()) : Vector3.zero;
+        return RemoteMatrixDic.ContainsKey(RemoteMatrixValue(CurRemoteV, CurRemoteH)) ? RemotePoint_Tf(CurrentSkill()) : Vector3.zero;
     }
 
     private Transform CurrentSkill()
@@ -202,8 +201,7 @@ public class GamePanel : UIBoxBase
     protected override void OnUpdateSureArrow()
     {
         base.OnUpdateSureArrow();
-        string cell;
-        if (RemoteMatrixDic.TryGetValue(RemoteMatrixValue(CurRemoteV, CurRemoteH), out cell))
+        if (RemoteMatrixDic.ContainsKey(RemoteMatrixValue(CurRemoteV, CurRemoteH)))
         {
             CurrentSkill().GetComponent<UIButton>().OnPointerClick(null);
         }
