@@ -42,7 +42,7 @@ public abstract class PropsBase : ItemBase
             Role role = RoleService.Instance.GetRunningRole();
             if (null != role)
             {
-                PlayEffect("40007");
+                PlayEffect(EffectNameDef.EatParticle);
             }
 
             GameData.Instance.GetItemTime = Time.time;
