@@ -31,6 +31,6 @@ public class BellCheck : MonoBehaviour
         StopCoroutine("IEBellCheck");
 
         PathologicalGames.SpawnPool pool = MonoSingleton<PoolsManager>.Instance.GetPoolByName("ItemPool");
-        pool.Despawn(transform.transform);
+        pool.Despawn(transform);
     }
 }
