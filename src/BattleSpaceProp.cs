@@ -19,9 +19,7 @@ public class BattleSpaceProp : PropsBase
             // is stored in every mode; a pass or the endless run saves a reset point one unit up
             // and switches state.
             CreateBattleSpaceManager.Instance.pLevelID = BattleSpaceId;
-            IBaseGameState currentGameState = GameStateManager.Instance.pCurrentGS;
-            EGameMode currentGameMode = currentGameState.pGameMode;
-            switch(currentGameMode)
+            switch(GameStateManager.Instance.pCurrentGS.pGameMode)
             {
                 case EGameMode.NormalGame:
                     CreateSectionManager.Instance.pBattleSpaceResetPoint = transform.position + Vector3.up;
