@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The class name differs from the file name.
+/// Component with no members; attaching it adds no behaviour.
 /// </summary>
 public class MagnetGetItemBoxCheck : MonoBehaviour
 {
