@@ -11,7 +11,7 @@ public class BattleSpaceProp : PropsBase
         mItemType = EItemType.BattleSpace;        
     }
 
-    protected override void OnGetItem(float sqrtDis)
+    protected override void OnGetItem(float sqrDis)
     {
         if (mIsActive == true)
         {

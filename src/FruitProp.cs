@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class FruitProp : PropsBase
 {
-    protected override void OnGetItem(float sqrtDis)
+    protected override void OnGetItem(float sqrDis)
     {
         // The star and UpdateScore calls run on every call, whatever mIsActive is.
-        base.OnGetItem(sqrtDis);
+        base.OnGetItem(sqrDis);
         RoleService.Instance.GetRunningRole().GetStar();
         GameData.Instance.UpdateScore(mGetScore);
     }

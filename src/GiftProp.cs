@@ -8,10 +8,10 @@ public class GiftProp : PropsBase {
     }
 
     // 怪物被碰撞的时候需要处理相关的逻辑
-    protected override void OnGetItem( float sqrtDis)
+    protected override void OnGetItem( float sqrDis)
     {
         
-        base.OnGetItem(sqrtDis);
+        base.OnGetItem(sqrDis);
         // The sound plays for every gift id, including ids that open no reward panel.
         AudioManager.Instance.PlayAudio("libao", CameraManager.Instance.pMainCamera.pCamera.transform, false, true, EnumDataDef.AudioType.Sound, 0, 1);
         // Only ids 11002, 11003 and 11004 open a panel, and only when useGameInsidePackage and

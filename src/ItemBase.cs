@@ -156,7 +156,7 @@ public class ItemBase : MonoBehaviour
     {
     }
 
-    protected virtual void OnGetItem(float sqrtDis)
+    protected virtual void OnGetItem(float sqrDis)
     {
     }
 

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class MagnetProp : PropsBase
 {
-    protected override void OnGetItem(float sqrtDis)
+    protected override void OnGetItem(float sqrDis)
     {
         if (mIsActive == true)
         {
-            base.OnGetItem(sqrtDis);
+            base.OnGetItem(sqrDis);
             // Runs after base scoring, once per active pickup.
             RoleService.Instance.GetRunningRole().Magnet(mId);
         }

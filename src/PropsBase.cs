@@ -34,9 +34,9 @@ public abstract class PropsBase : ItemBase
         }
     }
 
-    protected override void OnGetItem(float sqrtDis)
+    protected override void OnGetItem(float sqrDis)
     {
-        base.OnGetItem(sqrtDis);
+        base.OnGetItem(sqrDis);
         if (mIsActive == true)
         {
             Role role = RoleService.Instance.GetRunningRole();

@@ -5,11 +5,11 @@ using UnityEngine;
 /// </summary>
 public class ShieldProp : PropsBase
 {
-    protected override void OnGetItem(float sqrtDis)
+    protected override void OnGetItem(float sqrDis)
     {
         if (mIsActive == true)
         {
-            base.OnGetItem(sqrtDis);
+            base.OnGetItem(sqrDis);
             RoleService.Instance.GetRunningRole().Shield();
         }
     }

@@ -5,9 +5,9 @@ public class VenusProp : PropsBase
     /// <summary>
     /// The star and UpdateScore calls run on every call, whatever mIsActive is.
     /// </summary>
-    protected override void OnGetItem(float sqrtDis)
+    protected override void OnGetItem(float sqrDis)
     {
-        base.OnGetItem(sqrtDis);
+        base.OnGetItem(sqrDis);
         RoleService.Instance.GetRunningRole().GetStar();
         GameData.Instance.UpdateScore(mGetScore);
     }
