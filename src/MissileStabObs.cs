@@ -42,8 +42,7 @@ public class MissileStabObs : TrapStabObsBase
     }
     
     private void OnFinish(){
-        PoolsManager lInstance = MonoSingleton<PoolsManager>.Instance;
-        PathologicalGames.SpawnPool itemPool = lInstance.GetPoolByName("ItemPool");
+        PathologicalGames.SpawnPool itemPool = MonoSingleton<PoolsManager>.Instance.GetPoolByName("ItemPool");
         if (null != itemPool)
         {
             // A missing "ItemPool" leaves the object in place, not despawned.

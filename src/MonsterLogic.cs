@@ -216,8 +216,7 @@ public abstract class MonsterLogic : LogicBase
 
         mCurrentState = EMonsterState.Taunt;
 
-        string animName = AnimationCfg.Taunt;
-        mAnimationState = mAnimation.PlayQueued(animName, QueueMode.PlayNow);
+        mAnimationState = mAnimation.PlayQueued(AnimationCfg.Taunt, QueueMode.PlayNow);
 
         mAttachObstacle.ShowWarnningEffect();
     }

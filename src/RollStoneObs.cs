@@ -68,8 +68,7 @@ public class RollStoneObs : TrapStabObsBase
     private void OnFinish(){
         // Stops the loop before despawning, because pooling does not end the audio.
         AudioManager.Instance.StopAudio("item_rock");
-        PoolsManager lInstance = MonoSingleton<PoolsManager>.Instance;
-        PathologicalGames.SpawnPool itemPool = lInstance.GetPoolByName("ItemPool");
+        PathologicalGames.SpawnPool itemPool = MonoSingleton<PoolsManager>.Instance.GetPoolByName("ItemPool");
         if (null != itemPool)
         {
             itemPool.Despawn(transform);

@@ -48,8 +48,7 @@ public class RollWoodObs : TrapStabObsBase
     private void OnFinish(){
         // The looping sound is stopped before despawning.
         AudioManager.Instance.StopAudio("item_wood");
-        PoolsManager lInstance = MonoSingleton<PoolsManager>.Instance;
-        PathologicalGames.SpawnPool itemPool = lInstance.GetPoolByName("ItemPool");
+        PathologicalGames.SpawnPool itemPool = MonoSingleton<PoolsManager>.Instance.GetPoolByName("ItemPool");
         if (null != itemPool)
         {
             itemPool.Despawn(transform);
