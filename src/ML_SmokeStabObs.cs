@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Smoke trap: one role contact plays the animation, hides the collider and shows screen effect
-/// 10001.
+/// Smoke trap: one role contact plays the animation, hides the collider and shows the smoke screen
+/// effect.
 /// </summary>
 public class ML_SmokeStabObs : ObstacleLogic
 {
@@ -41,7 +41,7 @@ public class ML_SmokeStabObs : ObstacleLogic
                     }
 
 
-                    ScreenEffectManager.Instance.CreateScreenEffect(10001);
+                    ScreenEffectManager.Instance.CreateScreenEffect((uint)E_EFFECTTPYE.SMOKE);
 
                     mStabState = EStabState.End;
                     break;

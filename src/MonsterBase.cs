@@ -99,7 +99,7 @@ public abstract class MonsterBase : ObstacleBase
                 {
                     mMonsterLogic.PlayHitDown();
 
-                    EffectManager.Instance.PlayEffect(this.transform.position, "40022", false);
+                    EffectManager.Instance.PlayEffect(this.transform.position, EffectNameDef.MonsterInjury, false);
                     AudioManager.Instance.PlayAudio("action_behit_monster", CameraManager.Instance.pMainCamera.pCamera.transform);
                     // Clearing the flag makes later touches in the same pass do nothing, so the
                     // hit plays once.

@@ -57,7 +57,7 @@ public class ObstacleLogic : LogicBase
         mCurrentHP -= hpDecrease;
         OnInjury(hpDecrease);
 
-        EffectManager.Instance.PlayEffect(mAttachObstacle.transform.position, "40022", false, false);
+        EffectManager.Instance.PlayEffect(mAttachObstacle.transform.position, EffectNameDef.MonsterInjury, false, false);
 
         // Zero or below counts as dead; an overkill leaves HP negative.
         if (0 >= mCurrentHP)
