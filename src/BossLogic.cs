@@ -330,7 +330,7 @@ public class BossLogic : ObstacleLogic
         mCurrentState = EMonsterState.Dead;
 
         // The dead state reuses the stand clip.
-        mAnimation.PlayQueued("stand", QueueMode.PlayNow, PlayMode.StopAll);
+        mAnimation.PlayQueued(AnimationCfg.Stand, QueueMode.PlayNow, PlayMode.StopAll);
     }
     #endregion
 }
