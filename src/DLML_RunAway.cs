@@ -18,7 +18,7 @@ public abstract class DLML_Move : MonsterLogic
             RaycastHit layerHit;
             // Casts straight down onto layer 13 only; 1 << 13 is the bit mask for that single
             // layer.
-            var state = Physics.Raycast(   mAttachObstacle.transform.position + mRayCastOffset
+            var found = Physics.Raycast(   mAttachObstacle.transform.position + mRayCastOffset
                                          , Vector3.down
                                          , out layerHit
                                          , float.MaxValue
@@ -26,7 +26,7 @@ public abstract class DLML_Move : MonsterLogic
 
             // With ground found the body sits 1.062 above the hit point; with none it falls 10
             // units per second, so 0.02 s drops it 0.2.
-            if (state)
+            if (found)
                 pos.y = layerHit.point.y + 1.062f;
             else
                 pos.y = pos.y - 10 * deltaTime;

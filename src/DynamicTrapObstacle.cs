@@ -35,16 +35,16 @@ public abstract class DynamicTrapObstacle : TrapStabObsBase {
 
     protected void CheckObstacleMove(float deltaTime)
     {
-        Role mRole = RoleService.Instance.GetRunningRole();
+        Role role = RoleService.Instance.GetRunningRole();
 
-        if(null == mRole)
+        if(null == role)
         {
             return; 
         }
 
         // Only z is compared; lateral and height offsets are ignored. Abs lets the trigger fire
         // whether the role is in front or behind.
-        float currentObsToRoledist = Misc.Abs(transform.position.z - mRole.GetPos().z);
+        float currentObsToRoledist = Misc.Abs(transform.position.z - role.GetPos().z);
 
         if(currentObsToRoledist <= mTriggerDistance)
         {

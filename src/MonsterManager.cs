@@ -195,7 +195,7 @@ public class MonsterManager : SystemBase
 		BeginUpdate();
 		
 		Vector3 distRole;
-		Vector3 distCam;
+		Vector3 posItem;
 		Vector3 posCam = CameraManager.Instance.pMainCamera.pCamera.transform.position;
 		float difX;
 		
@@ -212,8 +212,8 @@ public class MonsterManager : SystemBase
 		{
 			ItemBase dropItemBase = mDropItemList[i];
 			
-			distCam = dropItemBase.transform.position;
-			difX = (distCam - posCam).x;
+			posItem = dropItemBase.transform.position;
+			difX = (posItem - posCam).x;
 			
 			//在镜头外
 			if(difX < 0 || difX > 300)
