@@ -22,7 +22,7 @@ public class RoleSkillElement : UIButton
     {
         base.OnCreate();
         CDImg = transform.Find("CD_Img");
-        CD_Txt = transform.Find("CD_Img/CD_Txt").GetComponent(typeof(Text)) as Text;
+        CD_Txt = transform.Find("CD_Img/CD_Txt").GetComponent<Text>();
         CDImg.gameObject.SetActive(false);
 
         InfoImg = GetElement<UIImage>("InfoImg");

@@ -158,14 +158,14 @@ public class SettingPanel : UIBoxBase
   {
     // Keys are matched by GameObject name, so renaming an element in the hierarchy silently
     // disables its remote action.
-    string str = this.RemoteMatrixDic[this.RemoteMatrixValue(this.CurRemoteV, this.CurRemoteH)];
-    if (!(str == "ToggleItem1"))
+    string key = this.RemoteMatrixDic[this.RemoteMatrixValue(this.CurRemoteV, this.CurRemoteH)];
+    if (key != "ToggleItem1")
     {
-      if (!(str == "ToggleItem2"))
+      if (key != "ToggleItem2")
       {
-        if (!(str == "AboutBtn"))
+        if (key != "AboutBtn")
         {
-          if (!(str == "Close"))
+          if (key != "Close")
             return;
           this.Close_Func();
         }
@@ -182,24 +182,24 @@ public class SettingPanel : UIBoxBase
   protected override Vector3 RemotePosition()
   {
     // Stays zero when the current cell's name matches none of the cases.
-    Vector3 vector3 = Vector3.zero;
+    Vector3 position = Vector3.zero;
     string key = this.RemoteMatrixDic[this.RemoteMatrixValue(this.CurRemoteV, this.CurRemoteH)];
     switch (key)
     {
       case "ToggleItem1":
-        vector3 = this.RemotePoint_Tf(this.Toggle1.transform);
+        position = this.RemotePoint_Tf(this.Toggle1.transform);
         break;
       case "ToggleItem2":
-        vector3 = this.RemotePoint_Tf(this.Toggle2.transform);
+        position = this.RemotePoint_Tf(this.Toggle2.transform);
         break;
       case "AboutBtn":
-        vector3 = this.RemotePoint_Tf(this.AboutBtn.transform);
+        position = this.RemotePoint_Tf(this.AboutBtn.transform);
         break;
       case "Close":
-        vector3 = this.RemotePoint_Tf(this.CloseBtn.transform);
+        position = this.RemotePoint_Tf(this.CloseBtn.transform);
         break;
     }
-    return vector3;
+    return position;
   }
 
   private void ToggleItem1_Func(GameObject go)
